@@ -1,0 +1,55 @@
+using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Sytevo.CommonLib.Converter
+{
+    /// <summary>
+    /// The enum list travels as a JSON string holding a JSON array, e.g. "[\"A\",\"B\"]".
+    /// </summary>
+    public class ListStringEnumConverter<T> : JsonConverter
+    {
+
+        public override bool CanConvert(Type objectType)
+        {
+
+            return objectType == typeof(string);
+        }
+
+        public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+        {
+            try
+            {
+                var name = (string)reader.Value;
+                var values = JsonConvert.DeserializeObject<IEnumerable<string>>(name, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
+                // Lazy sequence of boxed enums, not a List<T>; a bad name throws when enumerated,
+                // after this catch.
+                var ret = values.Select(i => Enum.Parse(typeof(T), i, true));
+
+                return ret;
+            }
+            catch
+            {
+                // Any unparsable input yields an empty list.
+                return new List<T>(); ;
+            }
+        }
+
+        public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+        {
+            try
+            {
+                var its = (IEnumerable<T>)value;
+                var its2 = its.Select(e => e.ToString());
+                writer.WriteValue(JsonConvert.SerializeObject(its2));
+            }
+            catch
+            {
+                // A value that is not an IEnumerable<T> is written as an empty array string.
+                writer.WriteValue("[]");
+            }
+            
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Sytevo.CommonLib.Validations
+{
+    public static class ValidationExtentions
+    {
+        /// <summary>
+        /// Throws a ValidationException on the first failure; true makes all property attributes be
+        /// checked, not just Required.
+        /// </summary>
+        public static void Validate(this object obj)
+        {
+            var t = obj.GetType();
+
+            ValidationContext context = new ValidationContext(obj);
+
+            Validator.ValidateObject(obj, context, true);
+        }
+    }
+}
