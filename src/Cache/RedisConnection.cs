@@ -11,6 +11,7 @@ using System.Threading.Tasks;
 using System.Collections.Concurrent;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
+using Sytevo.CommonLib.Images;
 
 namespace Sytevo.CommonLib.Cache
 {

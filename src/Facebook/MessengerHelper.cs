@@ -167,7 +167,7 @@ namespace Sytevo.CommonLib.Facebook
             // Shaped like a ButtonTemplatePayload but built inline, holding the one call button.
             var l1 = new
             {
-                template_type = ButtonTemplatePayload.TYPE,
+                template_type = ButtonTemplatePayload.TEMPLATE_TYPE_BUTTON,
                 text = text,
                 buttons = new List<object>() { btn }
             };

@@ -48,7 +48,7 @@ namespace Sytevo.CommonLib.Http
 
         }
 
-        public static object ApiDelete(string url, string ContentType = "application/json")
+        public static dynamic ApiDelete(string url, string ContentType = "application/json")
         {
             try
             {
@@ -210,7 +210,7 @@ namespace Sytevo.CommonLib.Http
             }
         }
 
-        public static object ApiPost(string url, string jsonData, string ContentType = "application/json")
+        public static dynamic ApiPost(string url, string jsonData, string ContentType = "application/json")
         {
             try
             {
@@ -517,7 +517,7 @@ namespace Sytevo.CommonLib.Http
             }
         }
 
-        public static object ApiGetWithHeader(string url, Dictionary<string, string> headers = null)
+        public static dynamic ApiGetWithHeader(string url, Dictionary<string, string> headers = null)
         {
             try
             {
@@ -952,7 +952,7 @@ namespace Sytevo.CommonLib.Http
         /// The stream is wrapped but not owned by the caller's scope; disposing formData disposes
         /// the content and so closes fileStream.
         /// </summary>
-        public static async System.Threading.Tasks.Task<object> Upload(string actionUrl, Stream fileStream, string name)
+        public static async System.Threading.Tasks.Task<dynamic> Upload(string actionUrl, Stream fileStream, string name)
         {
             var fileStreamContent = new StreamContent(fileStream);
           

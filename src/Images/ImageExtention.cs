@@ -125,7 +125,7 @@ namespace Sytevo.CommonLib.Images
         /// The body must be a direct member access such as x =&gt; x.Image. A conversion or method
         /// call throws InvalidCastException.
         /// </summary>
-        public static string GetMemberName<T, TValue>(Expression<Func<T, TValue>> memberAccess)
+        public static string GetMemberName<T, TValue>(this Expression<Func<T, TValue>> memberAccess)
         {
             return ((MemberExpression)memberAccess.Body).Member.Name;
         }

@@ -1,4 +1,3 @@
-using GeoCoordinateNet;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
