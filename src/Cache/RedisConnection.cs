@@ -58,9 +58,7 @@ namespace Sytevo.CommonLib.Cache
             var SecondKeys = ObjectExtention.GetSecondKeys<T>();
             if (SecondKeys.Count > 0)
             {
-                // This reads with an empty root key whatever RootKey is, so under a non-empty root
-                // the secondary keys are looked up from a different primary key.
-                T data = GetById<T>(Id);
+                T data = GetById<T>(RootKey, Id);
                 if (data != null)
                 {
                     foreach (var skey in SecondKeys)
