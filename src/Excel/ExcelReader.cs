@@ -114,9 +114,7 @@ namespace Sytevo.CommonLib.Excel
             var cValue = row.GetCell((int)col.Col);
             if (cValue is null) return string.Empty;
 
-            // wb is not passed on, so formula cells read through this overload always come back as
-            // empty text.
-            var value = cValue.GetCellValue();
+            var value = cValue.GetCellValue(wb);
             return value;
         }
         /// <summary>
@@ -206,9 +204,7 @@ namespace Sytevo.CommonLib.Excel
                 IRow row = sheet.GetRow(i);
 
                 var rows = new List<string>();
-                // LastCellNum is one past the last cell, so <= yields one extra trailing "" per
-                // row.
-                for (int j = 0; j <= row.LastCellNum; j++)
+                for (int j = 0; j < row.LastCellNum; j++)
                 {
                     ICell cell = row.GetCell(j , MissingCellPolicy.RETURN_BLANK_AS_NULL);
                     if (cell is null) rows.Add("");
