@@ -124,7 +124,7 @@ namespace Sytevo.CommonLib.Mail
             }
             catch (Exception ex)
             {
-                email.MessageId = null;
+                email.Headers.Remove(HeaderId.MessageId);
             }
 
             return email;
