@@ -138,9 +138,9 @@ namespace Sytevo.CommonLib.Zalo
             using (var stream = System.IO.File.Open(filepath, System.IO.FileMode.Open))
             {
                 var ret = await HttpHelper.Upload(url, stream, "file");
-                // A token is returned only when the response exists and its error field equals 1.
+                // A token is returned only when the response exists and its error field is 0 (success).
                 // Any other result falls through to null.
-                if (ret != null && ret.error == 1)
+                if (ret != null && ret.error == 0)
                 {
                     return ret.data.token;
                 }
