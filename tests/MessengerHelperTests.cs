@@ -45,12 +45,12 @@ public class MessengerHelperTests : IDisposable
     [Fact]
     public void SendTextPostsTheMessageWithThePageToken()
     {
-        var reply = (JObject)helper.SendText("psid-1", "Xin chào");
+        var reply = (JObject)helper.SendText("u-1", "Xin chào");
 
         var sent = Sent();
-        Assert.Equal("psid-1", sent["recipient"]["id"]);
+        Assert.Equal("u-1", sent["recipient"]["id"]);
         Assert.Equal("Xin chào", sent["message"]["text"]);
-        Assert.Equal("psid-1", reply["recipient_id"]);
+        Assert.Equal("u-1", reply["recipient_id"]);
     }
 
     [Theory]
@@ -62,10 +62,10 @@ public class MessengerHelperTests : IDisposable
     {
         var reply = (JObject)(type switch
         {
-            "location" => helper.SendLocationQuickReply("psid-2", "Where?"),
-            "user_email" => helper.SendEmailQuickReply("psid-2", "Where?"),
-            "user_phone_number" => helper.SendPhoneQuickReply("psid-2", "Where?"),
-            _ => helper.SendQuickReplyOptionButton("psid-2", "Where?", new List<QuickReplyItem> { new("Home", "HOME"), new("Work", "WORK") }),
+            "location" => helper.SendLocationQuickReply("u-2", "Where?"),
+            "user_email" => helper.SendEmailQuickReply("u-2", "Where?"),
+            "user_phone_number" => helper.SendPhoneQuickReply("u-2", "Where?"),
+            _ => helper.SendQuickReplyOptionButton("u-2", "Where?", new List<QuickReplyItem> { new("Home", "HOME"), new("Work", "WORK") }),
         });
 
         var sent = Sent();
@@ -74,28 +74,27 @@ public class MessengerHelperTests : IDisposable
         Assert.Equal(type, items[0]["content_type"]);
         if (type == "text") Assert.Equal(new[] { "HOME", "WORK" }, items.Select(i => (string)i["payload"]));
         else Assert.Single(items);
-        Assert.Equal("psid-2", reply["recipient_id"]);
+        Assert.Equal("u-2", reply["recipient_id"]);
     }
 
     [Fact]
     public void AttachmentsCarryMediaAndButtonTemplates()
     {
-        helper.SendMedia("psid-3", Attachment.VIDEO_TYPE, "https://cdn.example/v.mp4", false);
+        helper.SendMedia("u-3", Attachment.VIDEO_TYPE, "https://c/v.mp4", false);
         var media = Sent()["message"]["attachment"];
-        Assert.Equal(("video", "https://cdn.example/v.mp4", false), ((string)media["type"], (string)media["payload"]["url"], (bool)media["payload"]["is_reusable"]));
+        Assert.Equal(("video", "https://c/v.mp4", false), ((string)media["type"], (string)media["payload"]["url"], (bool)media["payload"]["is_reusable"]));
 
-        helper.SendCallButton("psid-3", "Call us", "+84901234567", "Need help?");
+        helper.SendCallButton("u-3", "Call us", "+84901234567", "Need help?");
         var call = Sent()["message"]["attachment"];
+        var button = call["payload"]["buttons"][0];
         Assert.Equal(("template", "button", "Need help?"), ((string)call["type"], (string)call["payload"]["template_type"], (string)call["payload"]["text"]));
-        Assert.Equal(("phone_number", "Call us", "+84901234567"), ((string)call["payload"]["buttons"][0]["type"], (string)call["payload"]["buttons"][0]["title"], (string)call["payload"]["buttons"][0]["payload"]));
+        Assert.Equal(("phone_number", "Call us", "+84901234567"), ((string)button["type"], (string)button["title"], (string)button["payload"]));
 
-        var list = new ButtonTemplatePayload { text = "Pick", buttons = new List<Button> { new PostbackButton("Buy", "BUY"), new WebUrlButton("https://shop.example") } };
-        helper.SendListButton("psid-3", list);
-        var sent = Sent();
-        var buttons = sent["message"]["attachment"]["payload"]["buttons"];
-        Assert.Equal(("button", "Pick"), ((string)sent["message"]["attachment"]["payload"]["template_type"], (string)sent["message"]["attachment"]["payload"]["text"]));
-        Assert.Equal(("postback", "BUY"), ((string)buttons[0]["type"], (string)buttons[0]["payload"]));
-        Assert.Equal(("web_url", "https://shop.example"), ((string)buttons[1]["type"], (string)buttons[1]["url"]));
+        var list = new ButtonTemplatePayload { text = "Pick", buttons = new List<Button> { new PostbackButton("Buy", "BUY"), new WebUrlButton("https://s/") } };
+        helper.SendListButton("u-3", list);
+        var payload = Sent()["message"]["attachment"]["payload"];
+        Assert.Equal(("button", "Pick"), ((string)payload["template_type"], (string)payload["text"]));
+        Assert.Equal(("postback", "BUY", "web_url", "https://s/"), ((string)payload["buttons"][0]["type"], (string)payload["buttons"][0]["payload"], (string)payload["buttons"][1]["type"], (string)payload["buttons"][1]["url"]));
     }
 
     [Fact]
@@ -106,8 +105,9 @@ public class MessengerHelperTests : IDisposable
         var sent = Sent();
         Assert.Null(sent["recipient"]);
         var menu = sent["persistent_menu"][0];
+        var action = menu["call_to_actions"][0];
         Assert.Equal(("default", false), ((string)menu["locale"], (bool)menu["composer_input_disabled"]));
-        Assert.Equal(("postback", "Start", "START"), ((string)menu["call_to_actions"][0]["type"], (string)menu["call_to_actions"][0]["title"], (string)menu["call_to_actions"][0]["payload"]));
+        Assert.Equal(("postback", "Start", "START"), ((string)action["type"], (string)action["title"], (string)action["payload"]));
     }
 
     [Theory]
@@ -130,8 +130,8 @@ public class MessengerHelperTests : IDisposable
     [Fact]
     public void ProfileAndExchangedTokenComeFromTheReply()
     {
-        var profile = (JObject)helper.GetProfile("psid-4");
-        Assert.Equal(("Name of psid-4", "first_name,last_name,profile_pic", Token), ((string)profile["first_name"], (string)profile["fields"], (string)profile["token"]));
+        var profile = (JObject)helper.GetProfile("u-4");
+        Assert.Equal(("Name of u-4", "first_name,last_name,profile_pic", Token), ((string)profile["first_name"], (string)profile["fields"], (string)profile["token"]));
 
         Assert.Equal("long-short-app-secret", MessengerHelper.GetExchangedAccessToken("app", "secret", "short"));
     }
@@ -145,7 +145,7 @@ public class MessengerHelperTests : IDisposable
         var sends = new List<Action>
         {
             () => page.SendText("u", "t"),
-            () => page.SendMedia("u", Attachment.IMAGE_TYPE, "https://cdn.example/a.png"),
+            () => page.SendMedia("u", Attachment.IMAGE_TYPE, "https://c/a.png"),
             () => page.SendQuickReplyOptionButton("u", "t", new List<QuickReplyItem>()),
             () => page.SendLocationQuickReply("u", "t"),
             () => page.SendEmailQuickReply("u", "t"),
@@ -163,18 +163,18 @@ public class MessengerHelperTests : IDisposable
     public void HookMessageReadsMessagesPostbacksQuickRepliesAndAttachments()
     {
         var hook = JsonConvert.DeserializeObject<FbHookMessage>(@"{""object"":""page"",""entry"":[{""id"":""p1"",""time"":1700000000123,""messaging"":[
-            {""sender"":{""id"":""u1""},""recipient"":{""id"":""p1""},""timestamp"":1700000000100,""message"":{""mid"":""m1"",""text"":""Red"",""quick_reply"":{""payload"":""COLOR_RED""}}},
-            {""sender"":{""id"":""u1""},""recipient"":{""id"":""p1""},""timestamp"":1700000000110,""postback"":{""title"":""Start"",""payload"":{""step"":2}}},
-            {""sender"":{""id"":""u2""},""recipient"":{""id"":""p1""},""timestamp"":1700000000120,""message"":{""mid"":""m2"",""attachments"":[{""type"":""image"",""payload"":{""url"":""https://cdn.example/p.jpg""}}]}}]}]}");
+            {""sender"":{""id"":""u1""},""recipient"":{""id"":""p1""},""message"":{""mid"":""m1"",""text"":""Red"",""quick_reply"":{""payload"":""COLOR_RED""}}},
+            {""sender"":{""id"":""u1""},""postback"":{""title"":""Start"",""payload"":{""step"":2}}},
+            {""sender"":{""id"":""u2""},""message"":{""attachments"":[{""type"":""image"",""payload"":{""url"":""https://c/p.jpg""}}]}}]}]}");
 
         Assert.Equal("page", hook.Object);
         var entry = Assert.Single(hook.entry);
         Assert.Equal(("p1", 1700000000123L), (entry.id, entry.time));
         var (text, postback, attachment) = (entry.messaging[0], entry.messaging[1], entry.messaging[2]);
-        Assert.Equal(("u1", "Red", "COLOR_RED"), (text.sender.id, text.message.text, (string)text.message.quick_reply.payload));
+        Assert.Equal(("u1", "p1", "Red", "COLOR_RED"), (text.sender.id, text.recipient.id, text.message.text, (string)text.message.quick_reply.payload));
         Assert.Null(text.postback);
         Assert.Equal(("Start", 2), (postback.postback.title, (int)((JObject)postback.postback.payload)["step"]));
         Assert.Null(postback.message);
-        Assert.Equal(("u2", "image", "https://cdn.example/p.jpg"), (attachment.sender.id, attachment.message.attachments[0].type, attachment.message.attachments[0].payload.url));
+        Assert.Equal(("u2", "image", "https://c/p.jpg"), (attachment.sender.id, attachment.message.attachments[0].type, attachment.message.attachments[0].payload.url));
     }
 }

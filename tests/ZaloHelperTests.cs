@@ -37,7 +37,7 @@ public class ZaloHelperTests : IDisposable
             case "/v2.0/me":
                 var user = new JObject();
                 foreach (var field in q["fields"].Split(','))
-                    user[field] = field == "picture" ? JObject.FromObject(new { data = new { url = "https://s.zalo.example/" + q["access_token"] } }) : field + " of " + q["access_token"];
+                    user[field] = field == "picture" ? JObject.FromObject(new { data = new { url = "https://s/" + q["access_token"] } }) : field + " of " + q["access_token"];
                 return user.ToString();
         }
         response.StatusCode = 404;
@@ -65,12 +65,12 @@ public class ZaloHelperTests : IDisposable
     [Fact]
     public void SendImagesMakesOneMediaElementPerUrl()
     {
-        helper.OAV2_SendImages("zu-1", "Menu", new List<string> { "https://img.example/1.jpg", "https://img.example/2.jpg" });
+        helper.OAV2_SendImages("zu-1", "Menu", new List<string> { "https://i/1.jpg", "https://i/2.jpg" });
 
         var message = Sent();
         Assert.Equal(("Menu", "template", "media"), ((string)message["text"], (string)message["attachment"]["type"], (string)message["attachment"]["payload"]["template_type"]));
         var elements = (JArray)message["attachment"]["payload"]["elements"];
-        Assert.Equal(new[] { "https://img.example/1.jpg", "https://img.example/2.jpg" }, elements.Select(e => (string)e["url"]));
+        Assert.Equal(new[] { "https://i/1.jpg", "https://i/2.jpg" }, elements.Select(e => (string)e["url"]));
         Assert.All(elements, e => Assert.Equal("image", e["media_type"]));
     }
 
@@ -79,18 +79,19 @@ public class ZaloHelperTests : IDisposable
     {
         var elements = new List<ListItemElement>
         {
-            new("Sale", "Up to 50%", "https://img.example/sale.jpg", new ListItemAction { type = ListItemAction.TYPE_OPEN_URL, url = "https://shop.example/sale" }),
-            new("New in", null, "https://img.example/new.jpg"),
+            new("Sale", "Up to 50%", "https://i/sale.jpg", new ListItemAction { type = ListItemAction.TYPE_OPEN_URL, url = "https://shop.example/sale" }),
+            new("New in", null, "https://i/new.jpg"),
         };
         var buttons = new List<ListButtonElement> { new() { title = "Call", type = ListItemAction.TYPE_OPEN_PHONE, payload = new { phone_code = "84901234567" } } };
 
         helper.OAV2_SendList("zu-1", "Offers", elements, buttons);
 
         var payload = Sent()["attachment"]["payload"];
+        var (action, button) = (payload["elements"][0]["default_action"], payload["buttons"][0]);
         Assert.Equal("list", payload["template_type"]);
         Assert.Equal(new[] { "Up to 50%", "New in" }, payload["elements"].Select(e => (string)e["subtitle"]));
-        Assert.Equal(("oa.open.url", "https://shop.example/sale"), ((string)payload["elements"][0]["default_action"]["type"], (string)payload["elements"][0]["default_action"]["url"]));
-        Assert.Equal(("Call", "oa.open.phone", "84901234567"), ((string)payload["buttons"][0]["title"], (string)payload["buttons"][0]["type"], (string)payload["buttons"][0]["payload"]["phone_code"]));
+        Assert.Equal(("oa.open.url", "https://shop.example/sale"), ((string)action["type"], (string)action["url"]));
+        Assert.Equal(("Call", "oa.open.phone", "84901234567"), ((string)button["title"], (string)button["type"], (string)button["payload"]["phone_code"]));
     }
 
     [Fact]
@@ -112,7 +113,7 @@ public class ZaloHelperTests : IDisposable
     }
 
     [Theory]
-    [InlineData("id,birthday,gender,picture,name", "https://s.zalo.example/ut")]
+    [InlineData("id,birthday,gender,picture,name", "https://s/ut")]
     [InlineData("id,name", "")]
     public void GetUserInfoReadsTheFieldsAndThePictureWhenThere(string fields, string picture)
     {
@@ -124,21 +125,21 @@ public class ZaloHelperTests : IDisposable
     [Fact]
     public void UrlBuildersFillTheirPlaceholdersInOrder()
     {
-        Assert.Equal("https://oauth.zaloapp.com/v3/oa/permission?app_id=app1&redirect_uri=https://me.example/cb", ZaloHelper.GetOaAuthenticationURL("app1", "https://me.example/cb"));
-        Assert.Equal("https://oauth.zaloapp.com/v3/auth?app_id=app1&redirect_uri=https://me.example/cb&state=s1", ZaloHelper.GetAuthUrl("app1", "https://me.example/cb", "s1"));
-        Assert.Equal("https://oauth.zaloapp.com/v3/auth?app_id=app1&redirect_uri=https://me.example/cb", ZaloHelper.GetZaloRedirLogin("app1", "https://me.example/cb"));
+        Assert.Equal("https://oauth.zaloapp.com/v3/oa/permission?app_id=app1&redirect_uri=https://x/cb", ZaloHelper.GetOaAuthenticationURL("app1", "https://x/cb"));
+        Assert.Equal("https://oauth.zaloapp.com/v3/auth?app_id=app1&redirect_uri=https://x/cb&state=s1", ZaloHelper.GetAuthUrl("app1", "https://x/cb", "s1"));
+        Assert.Equal("https://oauth.zaloapp.com/v3/auth?app_id=app1&redirect_uri=https://x/cb", ZaloHelper.GetZaloRedirLogin("app1", "https://x/cb"));
     }
 
     [Fact]
     public void HookBodyReadsSenderTextAndAttachments()
     {
-        var hook = JsonConvert.DeserializeObject<ZaloMessage>(@"{""event_name"":""user_send_location"",""app_id"":""a1"",""sender"":{""id"":""zu-1""},""recipient"":{""id"":""oa-1""},
+        var hook = JsonConvert.DeserializeObject<ZaloMessage>(@"{""event_name"":""user_send_location"",""sender"":{""id"":""zu-1""},""recipient"":{""id"":""oa-1""},
             ""timestamp"":""1700000000000"",""message"":{""msg_id"":""m9"",""text"":""Here"",""attachments"":[
-            {""type"":""location"",""payload"":{""coordinates"":{""latitude"":""10.7769"",""longitude"":""106.7009""}}},{""type"":""image"",""payload"":{""url"":""https://img.example/u.jpg""}}]}}");
+            {""type"":""location"",""payload"":{""coordinates"":{""latitude"":""10.7769"",""longitude"":""106.7009""}}},{""type"":""image"",""payload"":{""url"":""https://i/u.jpg""}}]}}");
 
         Assert.Equal(("user_send_location", "zu-1", "oa-1", "1700000000000"), (hook.event_name, hook.sender.id, hook.recipient.id, hook.timestamp));
         Assert.Equal(("m9", "Here"), (hook.message.msg_id, hook.message.text));
         Assert.Equal(("location", "10.7769", "106.7009"), (hook.message.attachments[0].type, hook.message.attachments[0].payload.coordinates.latitude, hook.message.attachments[0].payload.coordinates.longitude));
-        Assert.Equal("https://img.example/u.jpg", hook.message.attachments[1].payload.url);
+        Assert.Equal("https://i/u.jpg", hook.message.attachments[1].payload.url);
     }
 }
