@@ -23,9 +23,8 @@ namespace Sytevo.CommonLib.Converter
             {
                 var name = (string)reader.Value;
                 var values = JsonConvert.DeserializeObject<IEnumerable<string>>(name, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
-                // Lazy sequence of boxed enums, not a List<T>; a bad name throws when enumerated,
-                // after this catch.
-                var ret = values.Select(i => Enum.Parse(typeof(T), i, true));
+                // A List<T>, built here, so a bad name throws inside this try.
+                var ret = values.Select(i => (T)Enum.Parse(typeof(T), i, true)).ToList();
 
                 return ret;
             }
