@@ -1,0 +1,37 @@
+using Sytevo.CommonLib.Performance;
+using Xunit;
+
+public class PerformanceTests
+{
+    static double Busy(Func<double> read)
+    {
+        var stop = false;
+        var spinners = Enumerable.Range(0, 4 * Environment.ProcessorCount).Select(_ => new Thread(() => { while (!Volatile.Read(ref stop)) { } })).ToList();
+        spinners.ForEach(t => t.Start());
+        try { return read(); }
+        finally { stop = true; spinners.ForEach(t => t.Join()); }
+    }
+
+    [Fact]
+    public void ReadingsArePercentages()
+    {
+        var helper = PerformanceHelper.GetInstance();
+        Assert.True(Busy(() => helper.GetCurrentProcessUsage(false)) > 2);
+        // A process that ends while being read makes the whole reading 0: take the first that is not
+        Assert.True(Enumerable.Range(0, 20).Select(_ => Busy(() => helper.GetTotalProcessUsage(false))).FirstOrDefault(v => v != 0) > 2);
+    }
+
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void CachedReadingAveragesCachedCallsOnly(bool total)
+    {
+        var helper = new PerformanceHelper();
+        Func<bool, double> read = cache => total ? helper.GetTotalProcessUsage(cache) : helper.GetCurrentProcessUsage(cache);
+        var first = Busy(() => read(true));
+        read(false);
+        read(false);
+        var second = read(true);
+        Assert.InRange(second, first / 2, first / 2 + 1000);
+    }
+}
