@@ -52,7 +52,7 @@ public static class ListExtention
             var objType = lstType.GenericTypeArguments[0];
             if (objType.IsInterface || objType.IsAbstract)
             {
-                var obj = TypeMixer<object>.ExtendWith(objType, undefined);
+                dynamic obj = TypeMixer<object>.ExtendWith(objType, undefined);
                 ((dynamic)list).Add(obj);
             }
             else
@@ -62,7 +62,7 @@ public static class ListExtention
 
 
                     var json = undefined.ToJson(true, Formatting.Indented);
-                    var obj = JsonConvert.DeserializeObject(json, objType, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
+                    dynamic obj = JsonConvert.DeserializeObject(json, objType, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
                     ((dynamic)list).Add(obj);
                 }
                 catch (Exception e) { 

@@ -36,7 +36,7 @@ namespace Sytevo.CommonLib
         }
         public static bool IsList(this object obj)
         {
-            return obj != null && obj.GetType().IsList();
+            return obj != null && Extentions.TypeExtensions.IsList(obj.GetType());
         }
         /// <summary>
         /// Primitives, enums, string, decimal, DateTime, DateTimeOffset, TimeSpan and Guid, nullable too.

@@ -105,13 +105,12 @@ namespace Sytevo.CommonLib.Extentions
                     if (isBsonObjectId)
                     {
                         // Any array or generic property is treated as a collection of id strings,
-                        // so the stored value must cast to IEnumerable<string>. Select is lazy:
-                        // ids are parsed on enumeration, and invalid strings become new ObjectId()
-                        // through ToObjectId.
+                        // so the stored value must cast to IEnumerable<string>. Invalid strings
+                        // become new ObjectId() through ToObjectId.
                         if (property.PropertyType.IsArray || property.PropertyType.IsGenericType)
                         {
                             var ids = (IEnumerable<string>)expando[name];
-                            value = ids.Select(e => e.ToObjectId());
+                            value = ids.Select(e => e.ToObjectId()).ToList();
                         }
                         else
                         {
