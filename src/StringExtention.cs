@@ -50,7 +50,7 @@ public static class StringExtention
                 return "VINAPHONE";
             case "089": case "090": case "093": case "070": case "076": case "077": case "078": case "079":
                 return "MOBIFONE";
-            case "092": case "056": case "058":
+            case "092": case "052": case "056": case "058":
                 return "VIETNAMMOBILE";
             case "099": case "059":
                 return "GMOBILE";

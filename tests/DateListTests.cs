@@ -49,11 +49,11 @@ public class DateListTests
     }
 
     [Theory]
-    [InlineData(8732, "02:25")]
-    [InlineData(59, "00:00")]
-    [InlineData(90000, "01:00")]
-    [InlineData(int.MaxValue, "03:14")]
-    public void SecondsShowAsHoursAndMinutes(int seconds, string expected)
+    [InlineData(8732, "02:25:32")]
+    [InlineData(125, "00:02:05")]
+    [InlineData(90000, "01:00:00")]
+    [InlineData(int.MaxValue, "03:14:07")]
+    public void SecondsShowAsHoursMinutesAndSeconds(int seconds, string expected)
     {
         Assert.Equal(expected, seconds.SecondToString());
     }

@@ -77,6 +77,8 @@ public class ExcelTests
         Assert.Equal(new object[] { "", "Qty", 2.0, 5.0, "" }, rows.Select(r => r.GetCellValue("B")));
         Assert.Equal(new[] { "A1:C1", "A2:A3", "B2:B3", "B6:C6" }, Enumerable.Range(0, wb.GetSheetAt(0).NumMergedRegions).Select(i => wb.GetSheetAt(0).GetMergedRegion(i).FormatAsString()).OrderBy(r => r));
         Assert.Equal("Notes", ExcelReader.GetSheet(new MemoryStream(bytes), 1).SheetName);
+        double Points(int row, int col) => wb.GetSheetAt(0).GetRow(row).GetCell(col).CellStyle.GetFont(wb).FontHeightInPoints;
+        Assert.Equal((16.0, 12.0, 12.0), (Points(0, 0), Points(1, 0), Points(5, 1)));
     }
 
     [Fact]

@@ -35,10 +35,10 @@ public class MessengerHelperTests : IDisposable
         return new JObject { ["recipient_id"] = body["recipient"]?["id"], ["message_id"] = "m." + r.Body.Length }.ToString();
     }
 
-    JObject Sent()
+    JObject Sent(string path = "/v5.0/me/messages")
     {
         Assert.True(graph.Requests.TryDequeue(out var r));
-        Assert.Equal(("POST", "/v5.0/me/messages", Token), (r.Method, r.Url.AbsolutePath, HttpUtility.ParseQueryString(r.Url.Query)["access_token"]));
+        Assert.Equal(("POST", path, Token), (r.Method, r.Url.AbsolutePath, HttpUtility.ParseQueryString(r.Url.Query)["access_token"]));
         return JObject.Parse(r.Body);
     }
 
@@ -102,7 +102,7 @@ public class MessengerHelperTests : IDisposable
     {
         helper.SendPersistanceMenu(new List<Button> { new Button(Button.POSTBACK_TYPE, "Start", "START") });
 
-        var sent = Sent();
+        var sent = Sent("/v5.0/me/messenger_profile");
         Assert.Null(sent["recipient"]);
         var menu = sent["persistent_menu"][0];
         var action = menu["call_to_actions"][0];

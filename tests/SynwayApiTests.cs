@@ -17,7 +17,7 @@ public class SynwayApiTests
     [InlineData("0961234567", "1", true)]
     [InlineData("84901234567", "2", false)]
     [InlineData("0911234567", "3", true)]
-    [InlineData("0921234567", "4", false)]
+    [InlineData("0521234567", "4", false)]
     [InlineData("+84 99 123 4567", "5", false)]
     [InlineData("0211234567", "-1", true)]
     public async Task GatewayPortFollowsTheCarrier(string phone, string port, bool unicode)

@@ -128,6 +128,7 @@ public class ZaloHelperTests : IDisposable
         Assert.Equal("https://oauth.zaloapp.com/v3/oa/permission?app_id=app1&redirect_uri=https://x/cb", ZaloHelper.GetOaAuthenticationURL("app1", "https://x/cb"));
         Assert.Equal("https://oauth.zaloapp.com/v3/auth?app_id=app1&redirect_uri=https://x/cb&state=s1", ZaloHelper.GetAuthUrl("app1", "https://x/cb", "s1"));
         Assert.Equal("https://oauth.zaloapp.com/v3/auth?app_id=app1&redirect_uri=https://x/cb", ZaloHelper.GetZaloRedirLogin("app1", "https://x/cb"));
+        Assert.Equal("https://oauth.zaloapp.com/v3/access_token?app_id=app1&app_secret=s3cret&code=c0de", string.Format(ZaloHelper.GET_TOKEN_LINK, "app1", "s3cret", "c0de"));
     }
 
     [Fact]

@@ -322,7 +322,7 @@ namespace Sytevo.CommonLib.Excel
                 ICell cell = headerRow.CreateCell(colIndex + fromCol);
                 cell.SetCellValue(headers[colIndex]);
                 var font = workbook.CreateFont();
-                font.FontHeight = fontHeight;
+                font.FontHeightInPoints = fontHeight;
                 if (fontBold)
                     font.Boldweight = (short)FontBoldWeight.Bold;
                 font.FontName = fontName;
@@ -363,7 +363,7 @@ namespace Sytevo.CommonLib.Excel
             ICell cell = headerRow.CreateCell(cellRange.FirstColumn);
             cell.SetCellValue(value);
             var font = workbook.CreateFont();
-            font.FontHeight = fontHeight;
+            font.FontHeightInPoints = fontHeight;
             if (fontBold)
                 font.Boldweight = (short)FontBoldWeight.Bold;
             font.FontName = fontName;
@@ -409,7 +409,7 @@ namespace Sytevo.CommonLib.Excel
             ICell cell = headerRow.CreateCell(0);
             cell.SetCellValue(value);
             var font = workbook.CreateFont();
-            font.FontHeight = fontHeight;
+            font.FontHeightInPoints = fontHeight;
             if (fontBold)
                 font.Boldweight = (short)FontBoldWeight.Bold;
             font.FontName = fontName;

@@ -15,7 +15,7 @@ namespace Sytevo.CommonLib.Extentions
             // overflow. For example, 8732 seconds is 2 h 25 min 32 s.
             var ticks = seconds * TimeSpan.TicksPerSecond;
             TimeSpan span = new TimeSpan(ticks);
-            return span.ToHourMinuteString();
+            return span.ToString(@"hh\:mm\:ss");
         }
     }
 }

@@ -208,14 +208,13 @@ namespace Sytevo.CommonLib.Facebook
         }
 
         /// <summary>
-        /// Posts the menu to the same messages URL as the send methods, with no recipient in the
-        /// body.
+        /// Sets the page's persistent menu through the messenger_profile URL.
         /// </summary>
         public object SendPersistanceMenu(List<Button> buttons)
         {
             if (page_token.IsNullOrEmpty()) throw new Exception("Invalid page_token");
 
-            string url = $"https://graph.facebook.com/v5.0/me/messages?access_token={page_token}";
+            string url = $"https://graph.facebook.com/v5.0/me/messenger_profile?access_token={page_token}";
 
             var persistMenu = new
             {

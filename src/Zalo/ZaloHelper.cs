@@ -14,7 +14,7 @@ namespace Sytevo.CommonLib.Zalo
     public class ZaloHelper
     {
         public const string SUBSCRIBE_LINK = "https://oauth.zaloapp.com/v3/oa/permission?app_id={0}&redirect_uri={1}";
-        public const string GET_TOKEN_LINK = "https://oauth.zaloapp.com/v3/access_token?app_id={1}&app_secret={2}&code={3}";
+        public const string GET_TOKEN_LINK = "https://oauth.zaloapp.com/v3/access_token?app_id={0}&app_secret={1}&code={2}";
         public const string AUTH_LINK = "https://oauth.zaloapp.com/v3/auth?app_id={0}&redirect_uri={1}&state={2}";
         public const string OA_INFO_LINK = "https://openapi.zalo.me/v2.0/oa/getoa?access_token={0}";
 
