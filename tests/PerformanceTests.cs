@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using Sytevo.CommonLib.Performance;
 using Xunit;
 
@@ -12,13 +13,22 @@ public class PerformanceTests
         finally { stop = true; spinners.ForEach(t => t.Join()); }
     }
 
+    // Only processes with a session above 0 are summed, and a runner may give its children session 0:
+    // the load for the total reading comes from spinners that lead sessions of their own
+    static double BusyInOwnSessions(Func<double> read)
+    {
+        var spinners = Enumerable.Range(0, 2 * Environment.ProcessorCount).Select(_ => Process.Start("setsid", ["sh", "-c", "while :; do :; done"])).ToList();
+        try { return read(); }
+        finally { spinners.ForEach(p => { p.Kill(); p.WaitForExit(); }); }
+    }
+
     [Fact]
     public void ReadingsArePercentages()
     {
         var helper = PerformanceHelper.GetInstance();
         Assert.True(Busy(() => helper.GetCurrentProcessUsage(false)) > 2);
         // A process that ends while being read makes the whole reading 0: take the first that is not
-        Assert.True(Enumerable.Range(0, 20).Select(_ => Busy(() => helper.GetTotalProcessUsage(false))).FirstOrDefault(v => v != 0) > 2);
+        Assert.True(Enumerable.Range(0, 20).Select(_ => BusyInOwnSessions(() => helper.GetTotalProcessUsage(false))).FirstOrDefault(v => v != 0) > 2);
     }
 
     [Theory]
