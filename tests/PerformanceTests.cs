@@ -38,7 +38,7 @@ public class PerformanceTests
     {
         var helper = new PerformanceHelper();
         Func<bool, double> read = cache => total ? helper.GetTotalProcessUsage(cache) : helper.GetCurrentProcessUsage(cache);
-        var first = Busy(() => read(true));
+        var first = total ? BusyInOwnSessions(() => read(true)) : Busy(() => read(true));
         read(false);
         read(false);
         var second = read(true);
