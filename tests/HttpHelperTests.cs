@@ -103,6 +103,7 @@ public class HttpHelperTests
         Assert.Equal(("GET", "text/json", "http://ref/", "ua", "k4"), ((string)got.method, (string)got.headers["accept"], (string)got.headers["referer"], (string)got.headers["user-agent"], (string)got.headers["x-auth"]));
         Assert.Equal(1, HttpHelper.ApiGetWithHeader(url + "status/404").error);
         Assert.Equal("k5", HttpHelper.ApiGetWithConvert<Reply>(url + "echo", new() { ["X-Auth"] = "k5" }).headers["x-auth"]);
+        Assert.Null(HttpHelper.ApiGetWithConvert<Reply>(url + "status/404"));
         Assert.Equal("DELETE", (string)HttpHelper.ApiDelete(url + "echo/7").method);
         Assert.Equal(1, HttpHelper.ApiDelete(url + "status/410").error);
     }
@@ -120,7 +121,7 @@ public class HttpHelperTests
     [Theory]
     [InlineData("echo", HttpStatusCode.OK, "\"GET\"")]
     [InlineData("redirect/1", HttpStatusCode.Found, "hop 1")]
-    [InlineData("status/404", HttpStatusCode.BadRequest, "404")]
+    [InlineData("status/404", HttpStatusCode.NotFound, "\"/status/404\"")]
     public void GetHTMLWithResponseCodeDoesNotFollowRedirects(string path, HttpStatusCode code, string text)
     {
         Assert.Contains(text, HttpHelper.GetHTMLWithResponseCode(url + path, out var status));

@@ -28,7 +28,7 @@ public class OneSignalPushNotificationTests
     public void PushSendsBatchesOfAThousandEvenAfterAFailedOne()
     {
         using var server = Server();
-        var push = new OneSignalPushNotification { title = "T", body = "<b>Sale</b> <i>today</i>" };
+        var push = new OneSignalPushNotification { title = "T", body = "<b>Sale</b> <i>today</i>", big_picture = "https://img/sale.png" };
         for (int i = 0; i < 2500; i++) push.AddDevice("p" + i);
         push.AddDevice("p7");
 
@@ -38,6 +38,7 @@ public class OneSignalPushNotificationTests
         Assert.Equal(new[] { 1000, 1000, 500 }, sent.Select(b => b["include_player_ids"].Count()));
         Assert.Equal(2500, sent.SelectMany(b => b["include_player_ids"]).Select(t => (string)t).Distinct().Count());
         Assert.All(sent, b => Assert.Equal(("app-9", "Sale today", "T"), ((string)b["app_id"], (string)b["contents"]["en"], (string)b["headings"]["en"])));
+        Assert.All(sent, b => Assert.Equal(("https://img/sale.png", "ic_stat_onesignal_default"), ((string)b["big_picture"], (string)b["large_icon"])));
         Assert.All(server.Requests, r => Assert.Equal("Basic key-9", r.Headers["Authorization"]));
     }
 

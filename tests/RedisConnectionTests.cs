@@ -25,9 +25,19 @@ public class RedisConnectionTests
 
     static RedisConnectionTests()
     {
-        RedisConnection.Init(0, Environment.GetEnvironmentVariable("REDIS_HOST") ?? "127.0.0.1",
-            int.Parse(Environment.GetEnvironmentVariable("REDIS_PORT") ?? "6379"), "");
+        Connect("");
         RedisConnection.SetModelConfig<J17Order>(o => o.Number);
+    }
+
+    static void Connect(string password) => RedisConnection.Init(0, Environment.GetEnvironmentVariable("REDIS_HOST") ?? "127.0.0.1",
+        int.Parse(Environment.GetEnvironmentVariable("REDIS_PORT") ?? "6379"), password);
+
+    [Fact]
+    public void APasswordWithBracesIsPassedAsItIs()
+    {
+        Connect("p{0}w");
+        try { using var connection = RedisConnection.Connection; Assert.Contains("password=p{0}w", connection.Configuration); }
+        finally { Connect(""); }
     }
 
     static J17Order Order(int n, string code) => new J17Order { Number = n, Code = code, Run = Run };
@@ -41,9 +51,9 @@ public class RedisConnectionTests
         string k = "j17val:" + Run;
         redis.Set(k + ":note", new J17Note { Title = "Menu", Pages = 3 });
         Assert.Equal("Menu", redis.Get<J17Note>(k + ":note").Title);
-        redis.SetString(k + ":text", "plain text");
-        Assert.Equal("plain text", redis.Get<string>(k + ":text"));
-        Assert.Equal("plain text", redis.GetString(k + ":text"));
+        redis.SetString(k + ":text", @"plain ""text"" in C:\temp");
+        Assert.Equal(@"plain ""text"" in C:\temp", redis.Get<string>(k + ":text"));
+        Assert.Equal(@"plain ""text"" in C:\temp", redis.GetString(k + ":text"));
         redis.Set(k + ":json", "quoted");
         Assert.Equal("quoted", redis.Get<string>(k + ":json"));
         Assert.Null(redis.Get<J17Note>(k + ":missing"));

@@ -40,7 +40,7 @@ namespace Sytevo.CommonLib.Cache
             {
                 // abortConnect=false lets Connect return even when the server is down, so failures
                 // show up later on each command instead of here.
-                string connectStr = String.Format(String.Format("{0}:{1},password={2},ConnectTimeout=3000,abortConnect=false,allowAdmin=true", host, port, pass));
+                string connectStr = String.Format("{0}:{1},password={2},ConnectTimeout=3000,abortConnect=false,allowAdmin=true", host, port, pass);
                 Console.WriteLine("Connect to RedisDB: " + String.Format("{0}:{1}", host, port));
                 return ConnectionMultiplexer.Connect(connectStr);
             });
@@ -401,11 +401,11 @@ namespace Sytevo.CommonLib.Cache
             try
             {
                 var ret = (string)Database.StringGet(key);
-                // String values written by SetString have no JSON quotes; they are wrapped so
-                // JsonConvert reads them as a string.
+                // String values written by SetString have no JSON quotes; they are quoted and
+                // escaped so JsonConvert reads them back as the same string.
                 if (typeof(T).Name.ToLower() == "string" && !ret.StartsWith("\""))
                 {
-                    ret = "\"" + ret + "\"";
+                    ret = JsonConvert.ToString(ret);
                 }
                 T obj = JsonConvert.DeserializeObject<T>(ret, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
                 return obj;

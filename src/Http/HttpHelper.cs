@@ -14,8 +14,8 @@ namespace Sytevo.CommonLib.Http
     {
         public static async System.Threading.Tasks.Task<ClientCredentialResult> OAuthClientCredential(string client_id,string client_secret, string auth_url,string scope)
         {
-            // A new HttpClient is created for each call and never disposed.
-            var client = new HttpClient();
+            // A new HttpClient is created for each call and disposed when it returns.
+            using var client = new HttpClient();
 
             var request = new HttpRequestMessage(HttpMethod.Post, auth_url);
             request.Content = new FormUrlEncodedContent(new Dictionary<string, string>
@@ -26,7 +26,7 @@ namespace Sytevo.CommonLib.Http
                { "scope", scope },
             });
 
-            var response = await client.SendAsync(request);
+            using var response = await client.SendAsync(request);
 
             // A non-success token response throws HttpRequestException to the caller; there is no
             // catch here.
@@ -146,6 +146,7 @@ namespace Sytevo.CommonLib.Http
                     }
                     else
                     {
+                        webResponse.Close();
                         return null;
                     }
 
@@ -638,11 +639,10 @@ namespace Sytevo.CommonLib.Http
             }
             catch (Exception e)
             {
-                // The error object is assigned through dynamic so it compiles for any T; at run
-                // time the conversion to T only succeeds when T can accept an r<int,string> (for
-                // example object or dynamic), and otherwise it throws from inside the catch.
-                dynamic responsedata = new r<int, string>(1, e.ToString());
-                return responsedata;
+                // The error pair is returned only when T can hold an r<int,string> (for example
+                // object or dynamic); any other T gets its default.
+                object responsedata = new r<int, string>(1, e.ToString());
+                return responsedata is T pair ? pair : default(T);
             }
         }
 
@@ -738,12 +738,9 @@ namespace Sytevo.CommonLib.Http
 
                 StreamReader streamReader = new StreamReader(webResponse.GetResponseStream());
                 string responseData = streamReader.ReadToEnd();
+                string redirect_url = webResponse.Headers["Location"];
                 webResponse.Close();
 
-                // GetResponse is called a second time on the same request; the header is read from
-                // that call's result, not from webResponse, so the first response's Location is
-                // not the one used.
-                string redirect_url = webRequest.GetResponse().Headers["Location"];
                 return redirect_url;
             }
             catch (Exception e)
@@ -779,8 +776,14 @@ namespace Sytevo.CommonLib.Http
             }
             catch (Exception e)
             {
-                responseCode = HttpStatusCode.BadRequest;
-                return e.Message;
+                // An error status keeps its code and the page the server sent; with no response at
+                // all the code is BadRequest and there is no page.
+                var errorResponse = (e as WebException)?.Response as HttpWebResponse;
+                responseCode = errorResponse?.StatusCode ?? HttpStatusCode.BadRequest;
+                if (errorResponse == null)
+                    return null;
+                using (var reader = new StreamReader(errorResponse.GetResponseStream()))
+                    return reader.ReadToEnd();
             }
         }
 
@@ -814,7 +817,7 @@ namespace Sytevo.CommonLib.Http
             }
             catch (Exception e)
             {
-                return e.Message;
+                return null;
             }
         }
 

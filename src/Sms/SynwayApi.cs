@@ -75,7 +75,7 @@ namespace Sytevo.CommonLib.Sms
 
 
             // A new client per call, with basic auth from the stored credentials.
-            var client = new HttpClient();
+            using var client = new HttpClient();
             client.SetBasicAuthentication(this.username, this.password);
 
             var response = await HttpHelper.ApiClientPost(

@@ -135,7 +135,7 @@ namespace Sytevo.CommonLib.Zalo
 
             // The file stays open until the awaited upload completes, and the using block closes
             // it even if the upload throws.
-            using (var stream = System.IO.File.Open(filepath, System.IO.FileMode.Open))
+            using (var stream = System.IO.File.OpenRead(filepath))
             {
                 var ret = await HttpHelper.Upload(url, stream, "file");
                 // A token is returned only when the response exists and its error field is 0 (success).

@@ -37,7 +37,7 @@ namespace VeldeRio.Core.Utl
                 // such as one using a comma, the latlng query would be malformed.
                 string googleApiUrl = FormattableString.Invariant($"https://maps.googleapis.com/maps/api/geocode/json?latlng={latitude},{longitude}&key=YOUR_GOOGLE_API_KEY");
 
-                WebClient client = new WebClient();
+                using WebClient client = new WebClient();
                 byte[] data = client.DownloadData(googleApiUrl);
                 string responseData = Encoding.UTF8.GetString(data);
                 if (!string.IsNullOrEmpty(responseData))
