@@ -26,12 +26,10 @@ public static class DateTimeExtention
         return "days";
     }
 
-    /// <summary>
-    /// Unlike GetDayName, this does not lower-case the code, so "VI" gets the English word.
-    /// </summary>
     public static string GetHourName(string lang)
     {
         if (lang == null) lang = "en-us";
+        else lang = lang.ToLower();
         if (lang.Contains("vi") || lang.Contains("vn"))
         {
             return "giờ";
@@ -41,6 +39,7 @@ public static class DateTimeExtention
     public static string GetMinuteName(string lang)
     {
         if (lang == null) lang = "en-us";
+        else lang = lang.ToLower();
         if (lang.Contains("vi") || lang.Contains("vn"))
         {
             return "phút";
@@ -50,6 +49,7 @@ public static class DateTimeExtention
     public static string GetSecondName(string lang)
     {
         if (lang == null) lang = "en-us";
+        else lang = lang.ToLower();
         if (lang.Contains("vi") || lang.Contains("vn"))
         {
             return "giây";
@@ -59,6 +59,7 @@ public static class DateTimeExtention
     public static string GetWeekName(string lang)
     {
         if (lang == null) lang = "en-us";
+        else lang = lang.ToLower();
         if (lang.Contains("vi") || lang.Contains("vn"))
         {
             return "tuần";
@@ -91,7 +92,7 @@ public static class DateTimeExtention
         {
             // This is also reached when enddate is before date, giving a negative count of
             // seconds.
-            int _distance = (int)(distance / 10000000);
+            long _distance = distance / 10000000;
             return string.Format("{0} {1}", _distance, GetSecondName(lang));
         }
     }
@@ -117,7 +118,7 @@ public static class DateTimeExtention
             return string.Format("{0} {1}", _distance, GetMinuteName(lang));
         }
         {
-            int _distance = (int)(distance / 10000000);
+            long _distance = distance / 10000000;
             return string.Format("{0} {1}", _distance, GetSecondName(lang));
         }
     }
@@ -154,7 +155,7 @@ public static class DateTimeExtention
         // Divides by seconds, then by 86400, truncating toward zero: 36 hours gives 1 and minus 36
         // hours gives -1.
         long ss = (date2.Ticks - date.Ticks) / 10000000;//计算时间戳
-        int dd = (int)ss / 86400;//用两个时间戳相减（秒）除以一天的秒数就是天数，
+        int dd = (int)(ss / 86400);//用两个时间戳相减（秒）除以一天的秒数就是天数，
         return dd;
     }
     /// <summary>
@@ -185,9 +186,9 @@ public static class DateTimeExtention
     public static DateTime AddWeeks(this DateTime datetime, int weeks)
     {
         CultureInfo currCulture = CultureInfo.CurrentCulture;
-        // When the date's weekday comes before the culture's first day, the difference is negative
-        // and firstDay falls later than the date.
-        DateTime firstDay = datetime.AddDays(-(datetime.DayOfWeek.ToInt() - currCulture.DateTimeFormat.FirstDayOfWeek.ToInt()));
+        // Days since the culture's first day, wrapped into 0-6: with weeks starting on Monday, a
+        // Sunday steps back 6 days.
+        DateTime firstDay = datetime.AddDays(-((7 + datetime.DayOfWeek.ToInt() - currCulture.DateTimeFormat.FirstDayOfWeek.ToInt()) % 7));
         if (weeks < 0)
         {
             return firstDay.AddDays(weeks * 7);

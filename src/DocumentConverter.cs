@@ -54,17 +54,16 @@ public static class DocumentConverter
         try
         {
             
-            Spire.Doc.Document doc = new Spire.Doc.Document();
+            using Spire.Doc.Document doc = new Spire.Doc.Document();
             if (strFileLocationOut.IsNullOrEmpty())
             {
-                // The pattern matches from the first dot in the whole path, so for
-                // "a.b/report.docx" the match is ".b/report.docx" and the output becomes "a.pdf".
-                // Replace also swaps every occurrence of the matched text, not only the last one.
-                Match m = Regex.Match(strFileLocation, @"\.[^.]*");
-                // With no dot anywhere in the path, ".pdf" is appended instead.
+                // The pattern matches the file name's last extension, so "a.b/report.v2.docx"
+                // becomes "a.b/report.v2.pdf".
+                Match m = Regex.Match(strFileLocation, @"\.[^.\\/]*$");
+                // With no extension on the file name, ".pdf" is appended instead.
                 if (m.Groups[0].Value.IsNullOrEmpty())
                     strFileLocationOut = strFileLocation + ".pdf";
-                else strFileLocationOut = strFileLocation.Replace(m.Groups[0].Value, ".pdf");
+                else strFileLocationOut = strFileLocation.Substring(0, m.Index) + ".pdf";
             }
             // Load and save run inside the try, so any failure to read or write is logged and
             // reported as false rather than thrown.
@@ -87,15 +86,15 @@ public static class DocumentConverter
             
             // The Word document object here is never loaded or saved; only the workbook below does
             // the conversion.
-            Spire.Doc.Document doc = new Spire.Doc.Document();
+            using Spire.Doc.Document doc = new Spire.Doc.Document();
             if (strFileLocationOut.IsNullOrEmpty())
             {
-                Match m = Regex.Match(strFileLocation, @"\.[^.]*");
+                Match m = Regex.Match(strFileLocation, @"\.[^.\\/]*$");
                 if (m.Groups[0].Value.IsNullOrEmpty())
                     strFileLocationOut = strFileLocation + ".pdf";
-                else strFileLocationOut = strFileLocation.Replace(m.Groups[0].Value, ".pdf");
+                else strFileLocationOut = strFileLocation.Substring(0, m.Index) + ".pdf";
             }
-            Spire.Xls.Workbook excel = new Spire.Xls.Workbook();
+            using Spire.Xls.Workbook excel = new Spire.Xls.Workbook();
             excel.LoadFromFile(strFileLocation);
             excel.SaveToFile(strFileLocationOut, Spire.Xls.FileFormat.PDF);
 
@@ -111,15 +110,15 @@ public static class DocumentConverter
     {
         try
         {
-            Spire.Doc.Document doc = new Spire.Doc.Document();
+            using Spire.Doc.Document doc = new Spire.Doc.Document();
             if (strFileLocationOut.IsNullOrEmpty())
             {
-                Match m = Regex.Match(strFileLocation, @"\.[^.]*");
+                Match m = Regex.Match(strFileLocation, @"\.[^.\\/]*$");
                 if (m.Groups[0].Value.IsNullOrEmpty())
                     strFileLocationOut = strFileLocation + ".pdf";
-                else strFileLocationOut = strFileLocation.Replace(m.Groups[0].Value, ".pdf");
+                else strFileLocationOut = strFileLocation.Substring(0, m.Index) + ".pdf";
             }
-            Spire.Presentation.Presentation ppt = new Spire.Presentation.Presentation();
+            using Spire.Presentation.Presentation ppt = new Spire.Presentation.Presentation();
             ppt.LoadFromFile(strFileLocation);
             ppt.SaveToFile(strFileLocationOut, Spire.Presentation.FileFormat.PDF);
 
@@ -141,13 +140,13 @@ public static class DocumentConverter
         {
             if (strFileLocationOut.IsNullOrEmpty())
             {
-                Match m = Regex.Match(strFileLocation, @"\.[^.]*");
+                Match m = Regex.Match(strFileLocation, @"\.[^.\\/]*$");
                 if (m.Groups[0].Value.IsNullOrEmpty())
                     strFileLocationOut = strFileLocation + ".pdf";
-                else strFileLocationOut = strFileLocation.Replace(m.Groups[0].Value, ".pdf");
+                else strFileLocationOut = strFileLocation.Substring(0, m.Index) + ".pdf";
             }
             string content = File.ReadAllText(strFileLocation);
-            PdfDocument document = new PdfDocument();
+            using PdfDocument document = new PdfDocument();
             PdfSection section = document.Sections.Add();
             PdfPageBase page = section.Pages.Add();
             PdfFont font = new PdfFont(PdfFontFamily.Helvetica, 11);

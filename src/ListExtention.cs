@@ -89,8 +89,11 @@ public static class ListExtention
         // Pages are 1-based: page 3 with size 10 starts at index 20.
         int from = (int)((page - 1) * pagesize);
         int length = (int)source.Count;
-        // When a page is larger than the whole list, the source list itself is returned, not a
-        // copy. A start beyond the end makes GetRange throw.
+        // A page that starts past the end of the list is empty.
+        if (page > 1 && from >= length)
+            return result;
+        // When the first page is larger than the whole list, the source list itself is returned,
+        // not a copy.
         if (pagesize > length)
             result = source;
         else if (pagesize > length - from)

@@ -3,7 +3,7 @@ namespace Spire.Doc
 {
     public enum FileFormat { PDF }
 
-    public class Document
+    public class Document : System.IDisposable
     {
         private string source;
 
@@ -16,6 +16,9 @@ namespace Spire.Doc
         {
             SofficeConverter.ToPdf(source, fileName);
         }
+
+        // Holds no file or native handle, so there is nothing to release.
+        public void Dispose() { }
     }
 }
 

@@ -12,7 +12,7 @@ namespace Spire.Pdf
 {
     public enum FileFormat { PDF }
 
-    public class PdfDocument
+    public class PdfDocument : IDisposable
     {
         public PdfSectionCollection Sections { get; } = new PdfSectionCollection();
 
@@ -30,6 +30,9 @@ namespace Spire.Pdf
                 File.Delete(txt);
             }
         }
+
+        // Holds no file or native handle, so there is nothing to release.
+        public void Dispose() { }
     }
 
     public class PdfSectionCollection : List<PdfSection>

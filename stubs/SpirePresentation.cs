@@ -3,7 +3,7 @@ namespace Spire.Presentation
 {
     public enum FileFormat { PDF }
 
-    public class Presentation
+    public class Presentation : System.IDisposable
     {
         private string source;
 
@@ -16,5 +16,8 @@ namespace Spire.Presentation
         {
             SofficeConverter.ToPdf(source, fileName);
         }
+
+        // Holds no file or native handle, so there is nothing to release.
+        public void Dispose() { }
     }
 }

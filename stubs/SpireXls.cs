@@ -3,7 +3,7 @@ namespace Spire.Xls
 {
     public enum FileFormat { PDF }
 
-    public class Workbook
+    public class Workbook : System.IDisposable
     {
         private string source;
 
@@ -16,5 +16,8 @@ namespace Spire.Xls
         {
             SofficeConverter.ToPdf(source, fileName);
         }
+
+        // Holds no file or native handle, so there is nothing to release.
+        public void Dispose() { }
     }
 }

@@ -33,6 +33,8 @@ public class DateListTests
             Assert.Equal(new DateTime(2024, 1, 10), Start.ToDate());
             Assert.Equal(1, Start.AddHours(36).CompareDayTo(Start));
             Assert.Equal(-1, Start.AddHours(-36).CompareDayTo(Start));
+            Assert.Equal(-738894, default(DateTime).CompareDayTo(Start));
+            Assert.Equal("-63840488707 sec", Start.GetDistance(default(DateTime), "en"));
             Assert.Equal(0L, new DateTime(1970, 1, 1, 7, 0, 0).ToLongTime());
             Assert.Equal(1500L, new DateTime(1970, 1, 1, 7, 0, 1, 500).ToLongTime());
             Assert.True(Start.Between(Start, Start.AddDays(1)));
@@ -44,6 +46,10 @@ public class DateListTests
             Assert.Equal(2, Start.GetWeekOfYear());
             Assert.Equal(5, DayOfWeek.Thursday.NumberOfParticularDaysInMonth(2024, 2));
             Assert.Equal(4, DayOfWeek.Friday.NumberOfParticularDaysInMonth(2024, 2));
+            var monday = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+            monday.DateTimeFormat.FirstDayOfWeek = DayOfWeek.Monday;
+            CultureInfo.CurrentCulture = monday;
+            Assert.Equal(new DateTime(2024, 1, 14), new DateTime(2024, 1, 14).AddWeeks(0));
         }
         finally { CultureInfo.CurrentCulture = culture; }
     }
@@ -74,6 +80,8 @@ public class DateListTests
         Assert.Equal(new[] { 1, 9, 2 }, list.Pagging(2, 3));
         Assert.Equal(new[] { 7 }, list.Pagging(3, 3));
         Assert.Same(list, list.Pagging(1, 10));
+        Assert.Empty(list.Pagging(2, 10));
+        Assert.Empty(list.Pagging(4, 3));
         Assert.Equal(new[] { 1, 2, 3, 7, 8, 9 }, list.Filter((a, b) => b - a == 1, (a, b) => a.CompareTo(b)));
         Assert.Equal(new[] { 1, 2, 3, 5, 7, 8, 9 }, list);
 

@@ -35,12 +35,16 @@ public class DocumentConverterTests : IDisposable
     [Fact]
     public void OtherExtensionIsReadAsTextAndLandsNextToTheFile()
     {
-        string file = Path.Combine(dir, "notes.log");
+        string folder = Directory.CreateDirectory(Path.Combine(dir, "v1.2")).FullName;
+        string file = Path.Combine(folder, "notes.v2.log");
         File.WriteAllText(file, "Wombat lantern\nbriskly humming");
         Assert.True(file.Office2Pdf());
-        string text = PdfText(Path.Combine(dir, "notes.pdf"));
+        string text = PdfText(Path.Combine(folder, "notes.v2.pdf"));
         Assert.Contains("Wombat lantern", text);
         Assert.Contains("briskly humming", text);
+        File.Copy(Path.Combine(AppContext.BaseDirectory, "fixtures", "memo.docx"), Path.Combine(folder, "memo.v2.docx"));
+        Assert.True(Path.Combine(folder, "memo.v2.docx").Office2Pdf());
+        Assert.Contains("Quokka", PdfText(Path.Combine(folder, "memo.v2.pdf")));
     }
 
     [Theory]

@@ -29,7 +29,7 @@ public class ExpandoTests
         survey["guidId"] = Guid;
         survey["note"] = "";
         survey["child"] = child;
-        survey["items"] = new List<object> { child, 1, new Item { Name = "x" } };
+        survey["items"] = new List<object> { child, 1, new Item { Name = "x" }, null };
         return survey;
     }
 
@@ -50,6 +50,7 @@ public class ExpandoTests
         Assert.Equal(ObjectId.Parse(Id), ((IDictionary<string, object>)items[0])["sectionId"]);
         Assert.Equal(1, items[1]);
         Assert.Equal("x", ((IDictionary<string, object>)items[2])["Name"]);
+        Assert.Null(items[3]);
     }
 
     [Fact]

@@ -16,11 +16,13 @@ public class GraphNodeTests
             Node("a", "r1", 1, "m"),
             Node("g", "a", 0, "grand"),
             Node("r2", "", 0, "Root two"),
+            Node(null, null, 0, "Schema"),
         };
 
         var roots = GraphNode.parse(data);
 
-        Assert.Equal(new[] { "r1", "r2" }, roots.Select(n => n.id));
+        Assert.Equal(new[] { "r1", "r2", null }, roots.Select(n => n.id));
+        Assert.Empty(roots[2].children);
         Assert.Equal(new[] { "a", "b", "c" }, roots[0].children.Select(n => n.id));
         Assert.Equal("g", Assert.Single(roots[0].children[0].children).id);
         Assert.Empty(roots[1].children);

@@ -7,7 +7,7 @@ using Xunit;
 public class ObjectTypeTests
 {
     public enum Tint { Red, Green }
-    public class Inner { public DateTime At { get; set; } }
+    public class Inner { public DateTime At { get; set; } public string[] Notes { get; set; } public Inner Next { get; set; } }
     public class Shape { public string Name { get; set; } public List<int> Sizes { get; set; } public Tint Tint { get; set; } public Dictionary<string, int> Tags { get; set; } public Inner Inner { get; set; } }
 
     public class Calc
@@ -26,7 +26,7 @@ public class ObjectTypeTests
         Assert.Equal("{\"a\":{\"b\":{\"c\":1,\"d\":2}},\"x\":3}", Newtonsoft.Json.JsonConvert.SerializeObject(dict));
         Assert.Throws<ArgumentException>(() => dict.GetDictionaryObject("a.b.c", 5));
 
-        Assert.Equal("{Name:String,Sizes:[Int32],Tint:[Red,Green],Tags:<String,Int32>,Inner:{At:DateTime}}", typeof(Shape).GetTypeDescription());
+        Assert.Equal("{Name:String,Sizes:[Int32],Tint:[Red,Green],Tags:<String,Int32>,Inner:{At:DateTime,Notes:[String],Next:Inner}}", typeof(Shape).GetTypeDescription());
         Assert.Equal(Id, Id.ToObjectId().ToString());
         Assert.False(((object)null).IsList());
     }

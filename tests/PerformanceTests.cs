@@ -2,6 +2,11 @@ using System.Diagnostics;
 using Sytevo.CommonLib.Performance;
 using Xunit;
 
+// Readings of this process's load need the other tests to be still: run alone
+[CollectionDefinition("Performance", DisableParallelization = true)]
+public class PerformanceCollection { }
+
+[Collection("Performance")]
 public class PerformanceTests
 {
     static double Busy(Func<double> read)
@@ -27,8 +32,8 @@ public class PerformanceTests
     {
         var helper = PerformanceHelper.GetInstance();
         Assert.True(Busy(() => helper.GetCurrentProcessUsage(false)) > 2);
-        // A process that ends while being read makes the whole reading 0: take the first that is not
-        Assert.True(Enumerable.Range(0, 20).Select(_ => BusyInOwnSessions(() => helper.GetTotalProcessUsage(false))).FirstOrDefault(v => v != 0) > 2);
+        // A process that ends while being read is left out of the reading
+        Assert.True(BusyInOwnSessions(() => { Process.Start("setsid", ["sleep", "0.05"]); return helper.GetTotalProcessUsage(false); }) > 2);
     }
 
     [Theory]
@@ -43,5 +48,14 @@ public class PerformanceTests
         read(false);
         var second = read(true);
         Assert.InRange(second, first / 2, first / 2 + 1000);
+    }
+
+    [Fact]
+    public void CachedReadingAveragesTheLastFiveOnly()
+    {
+        var helper = new PerformanceHelper();
+        var busy = Busy(() => helper.GetCurrentProcessUsage());
+        var later = Enumerable.Range(0, 5).Select(_ => helper.GetCurrentProcessUsage()).ToList().Last();
+        Assert.True(later < busy / 10, $"{later} after {busy}");
     }
 }

@@ -9,6 +9,7 @@ public class ValidationTests
         [NumberValidate(1, 10)] public object Qty { get; set; } = "10";
         [DateValidation(30, -7)] public DateTime When { get; set; } = DateTime.Today.AddDays(-7);
         [DateValidation("31/12/2030", "01/01/2020")] public DateTime Fixed { get; set; } = new DateTime(2030, 12, 31);
+        [DateValidation] public DateTime Any { get; set; } = DateTime.Today;
         [ObjectNonNullValidation] public object Owner { get; set; } = "";
         [SlugValidation] public object Key { get; set; } = "ten_truong_2";
         [SelectItem("a", "A"), SelectItem("b", "B")] public string Choice { get; set; } = "z";

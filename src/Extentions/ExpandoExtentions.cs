@@ -169,7 +169,7 @@ namespace Sytevo.CommonLib.Extentions
                             //object là IExpando
                             listResult.Add(((Expando)item).ConvertToExpandoObject(keepObjectId));
                         }
-                        else if (item.IsCommonType() || item.GetType() == typeof(ObjectId))
+                        else if (item == null || item.IsCommonType() || item.GetType() == typeof(ObjectId))
                         {
                             listResult.Add(item);
                         }

@@ -13,26 +13,27 @@ namespace Sytevo.CommonLib.Extentions
         /// </summary>
         /// <param name="type"></param>
         /// <returns></returns>
-        public static string GetTypeDescription(this Type type)
+        public static string GetTypeDescription(this Type type, HashSet<Type> described = null)
         {
             var properties = type.GetProperties();
             var isBaseType = type.IsCommonType();
             var isList = type.IsList() || type.IsArray;
-            // Generic types are checked before enums and common types. List<T> is wrapped in
-            // brackets and other generics in angle brackets. An enum Color { Red, Green } gives
-            // "[Red,Green]".
+            // Generic types are checked before enums and common types. List<T> and arrays are
+            // wrapped in brackets and other generics in angle brackets. An enum Color { Red, Green }
+            // gives "[Red,Green]".
             if (type.IsGenericType)
             {
                 if (isList)
                 {
-                    return "[" + String.Join(",", type.GenericTypeArguments.Select(g => g.GetTypeDescription())) + "]";
+                    return "[" + String.Join(",", type.GenericTypeArguments.Select(g => g.GetTypeDescription(described))) + "]";
                 }
                 else
                 {
-                    return "<" + String.Join(",", type.GenericTypeArguments.Select(g => g.GetTypeDescription())) + ">";
+                    return "<" + String.Join(",", type.GenericTypeArguments.Select(g => g.GetTypeDescription(described))) + ">";
                 }
 
             }
+            else if (type.IsArray) return "[" + type.GetElementType().GetTypeDescription(described) + "]";
             else if (type.IsEnum)
             {
                 string[] names = Enum.GetNames(type);
@@ -40,7 +41,15 @@ namespace Sytevo.CommonLib.Extentions
             }
             else if (isBaseType) return type.Name;
             else
-                return "{" + String.Join(",", properties.Select(p => $"{p.Name}:{p.PropertyType.GetTypeDescription()}")) + "}";
+            {
+                // A type already being described further up (a property of its own type, or a
+                // cycle) is given by its name instead of being described again.
+                described = described ?? new HashSet<Type>();
+                if (!described.Add(type)) return type.Name;
+                var description = "{" + String.Join(",", properties.Select(p => $"{p.Name}:{p.PropertyType.GetTypeDescription(described)}")) + "}";
+                described.Remove(type);
+                return description;
+            }
         }
 
         /// <summary>

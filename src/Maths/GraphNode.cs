@@ -62,7 +62,9 @@ namespace Sytevo.CommonLib.Maths
         {
             // OrderBy is stable, so the second sort orders by priority and keeps title order
             // within equal priorities.
-            var children = data.Where(d => d.parentId == current.id).OrderBy(d => d.title).OrderBy(d => d.priority).ToList();
+            // A node with an empty parentId is a root, never a child, so a root whose id is null
+            // is not its own child.
+            var children = data.Where(d => !d.parentId.IsNullOrEmpty() && d.parentId == current.id).OrderBy(d => d.title).OrderBy(d => d.priority).ToList();
             // Replaces any children list the node already had.
             current.children = children;
             foreach (var child in children)

@@ -22,7 +22,7 @@ namespace Sytevo.CommonLib.Performance
 		}
 
 		//tính cpu current process
-		Stack<double> currentCpuStack = new Stack<double>(5);
+		Queue<double> currentCpuStack = new Queue<double>(5);
 		/// <summary>
 		/// Blocks the calling thread for Step ms on every call.
 		/// </summary>
@@ -41,9 +41,9 @@ namespace Sytevo.CommonLib.Performance
 
 			if (cache)
 			{
-				// Samples are never popped; the 5 is only the initial capacity, so the average
-				// spans every cached call so far.
-				currentCpuStack.Push(usagePercentage);
+				// The average spans the last 5 cached calls; older samples are dropped.
+				currentCpuStack.Enqueue(usagePercentage);
+				if (currentCpuStack.Count > 5) currentCpuStack.Dequeue();
 				return currentCpuStack.Average();
 			}
 			 
@@ -51,20 +51,20 @@ namespace Sytevo.CommonLib.Performance
 		}
 
 		//tính cpu all process
-		Stack<double> allCpuStack = new Stack<double>(5);
+		Queue<double> allCpuStack = new Queue<double>(5);
 		public double GetTotalProcessUsage(bool cache=true)
 		{
-			// Only processes with SessionId above 0 are summed.
-			var allProcesses = Process.GetProcesses().Where(p => p.SessionId > 0);
+			// Only processes with SessionId above 0 are summed; one that ends or can't be read
+			// during the sample is left out of the sum.
+			var processes = Process.GetProcesses();
+			var allProcesses = processes.Where(p => p.SessionId > 0);
             try
             {
-				var startTime = allProcesses.Sum(p => p.TotalProcessorTime.TotalMilliseconds);
+				var startTimes = allProcesses.ToDictionary(p => p, ProcessorTime);
 
 				System.Threading.Thread.Sleep(Step);
 
-				var endTime = allProcesses.Sum(p => p.TotalProcessorTime.TotalMilliseconds);
-
-				var totalTime = endTime - startTime;
+				var totalTime = startTimes.Sum(p => ProcessorTime(p.Key) - p.Value).Value;
 
 				var totalPossibleTimeInSleep = (Environment.ProcessorCount * Step);
 
@@ -75,7 +75,8 @@ namespace Sytevo.CommonLib.Performance
 
 				if (cache)
 				{
-					allCpuStack.Push(usagePercentage);
+					allCpuStack.Enqueue(usagePercentage);
+					if (allCpuStack.Count > 5) allCpuStack.Dequeue();
 					return allCpuStack.Average();
 				}
 
@@ -83,10 +84,19 @@ namespace Sytevo.CommonLib.Performance
 			}
 			catch(Exception ex)
             {
-				// Any exception while reading process times reports 0 instead of throwing.
+				// Any other exception while reading process times reports 0 instead of throwing.
 				return 0;
             }
-			
+			finally
+			{
+				foreach (var process in processes) process.Dispose();
+			}
+		}
+
+		static double? ProcessorTime(Process process)
+		{
+			try { return process.TotalProcessorTime.TotalMilliseconds; }
+			catch { return null; }
 		}
 	}
 }

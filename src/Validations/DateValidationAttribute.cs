@@ -14,9 +14,12 @@ namespace Sytevo.CommonLib.Validations
         bool relative = false;
 
 
+        /// <summary>
+        /// With no bounds, any date is accepted.
+        /// </summary>
         public DateValidationAttribute()
         {
-            
+            maxDate = DateTime.MaxValue;
         }
 
         /// <summary>
