@@ -68,9 +68,10 @@ namespace Sytevo.CommonLib.Http
             }
             catch (Exception e)
             {
-                // On failure this returns an r<int,string> holding 1 and the exception text in
-                // place of parsed JSON, so callers have to check the runtime type of the result.
-                object responsedata = new r<int, string>(1, e.ToString());
+                // On failure this returns an ErrorResponse<int,string> holding 1 and the exception
+                // text in place of parsed JSON, so callers have to check the runtime type of the
+                // result.
+                object responsedata = new ErrorResponse<int, string>(1, e.ToString());
                 return responsedata;
             }
         }
@@ -581,7 +582,7 @@ namespace Sytevo.CommonLib.Http
             }
             catch (Exception e)
             {
-                object responsedata = new r<int, string>(1, e.ToString());
+                object responsedata = new ErrorResponse<int, string>(1, e.ToString());
                 return responsedata;
             }
         }
@@ -639,9 +640,9 @@ namespace Sytevo.CommonLib.Http
             }
             catch (Exception e)
             {
-                // The error pair is returned only when T can hold an r<int,string> (for example
-                // object or dynamic); any other T gets its default.
-                object responsedata = new r<int, string>(1, e.ToString());
+                // The error pair is returned only when T can hold an ErrorResponse<int,string> (for
+                // example object or dynamic); any other T gets its default.
+                object responsedata = new ErrorResponse<int, string>(1, e.ToString());
                 return responsedata is T pair ? pair : default(T);
             }
         }
