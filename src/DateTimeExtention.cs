@@ -67,32 +67,31 @@ public static class DateTimeExtention
         return "weeks";
     }
     /// <summary>
-    /// Shows the gap in its largest whole unit, truncated. Ticks are 100 ns: 864000000000 is one
-    /// day, 36000000000 one hour, 600000000 one minute. A gap of 90 minutes gives "1 hour". The
+    /// Shows the gap in its largest whole unit, truncated. A gap of 90 minutes gives "1 hour". The
     /// tests are strict, so exactly one day shows as "24 hour".
     /// </summary>
     public static string GetDistance(this DateTime date, DateTime enddate, string lang)
     {
         long distance = enddate.Ticks - date.Ticks;
-        if (distance > 864000000000)
+        if (distance > TimeSpan.TicksPerDay)
         {
-            long _distance = distance / 864000000000;
+            long _distance = distance / TimeSpan.TicksPerDay;
             return string.Format("{0} {1}", _distance, GetDayName(lang));
         }
-        if (distance > 36000000000)
+        if (distance > TimeSpan.TicksPerHour)
         {
-            int _distance = (int)(distance / 36000000000);
+            int _distance = (int)(distance / TimeSpan.TicksPerHour);
             return string.Format("{0} {1}", _distance, GetHourName(lang));
         }
-        if (distance > 600000000)
+        if (distance > TimeSpan.TicksPerMinute)
         {
-            int _distance = (int)(distance / 600000000);
+            int _distance = (int)(distance / TimeSpan.TicksPerMinute);
             return string.Format("{0} {1}", _distance, GetMinuteName(lang));
         }
         {
             // This is also reached when enddate is before date, giving a negative count of
             // seconds.
-            long _distance = distance / 10000000;
+            long _distance = distance / TimeSpan.TicksPerSecond;
             return string.Format("{0} {1}", _distance, GetSecondName(lang));
         }
     }
@@ -102,23 +101,23 @@ public static class DateTimeExtention
     public static string GetDistance(this DateTime date, string lang)
     {
         long distance = DateTime.Now.Ticks - date.Ticks;
-        if (distance > 864000000000)
+        if (distance > TimeSpan.TicksPerDay)
         {
-            long _distance = distance / 864000000000;
+            long _distance = distance / TimeSpan.TicksPerDay;
             return string.Format("{0} {1}", _distance, GetDayName(lang));
         }
-        if (distance > 36000000000)
+        if (distance > TimeSpan.TicksPerHour)
         {
-            int _distance = (int)(distance / 36000000000);
+            int _distance = (int)(distance / TimeSpan.TicksPerHour);
             return string.Format("{0} {1}", _distance, GetHourName(lang));
         }
-        if (distance > 600000000)
+        if (distance > TimeSpan.TicksPerMinute)
         {
-            int _distance = (int)(distance / 600000000);
+            int _distance = (int)(distance / TimeSpan.TicksPerMinute);
             return string.Format("{0} {1}", _distance, GetMinuteName(lang));
         }
         {
-            long _distance = distance / 10000000;
+            long _distance = distance / TimeSpan.TicksPerSecond;
             return string.Format("{0} {1}", _distance, GetSecondName(lang));
         }
     }
@@ -152,10 +151,10 @@ public static class DateTimeExtention
     /// <returns></returns>
     public static int CompareDayTo(this DateTime date2, DateTime date)
     {
-        // Divides by seconds, then by 86400, truncating toward zero: 36 hours gives 1 and minus 36
-        // hours gives -1.
-        long ss = (date2.Ticks - date.Ticks) / 10000000;//计算时间戳
-        int dd = (int)(ss / 86400);//用两个时间戳相减（秒）除以一天的秒数就是天数，
+        // Divides by seconds, then by the seconds in a day, truncating toward zero: 36 hours gives 1
+        // and minus 36 hours gives -1.
+        long ss = (date2.Ticks - date.Ticks) / TimeSpan.TicksPerSecond;//计算时间戳
+        int dd = (int)(ss / TimeSpan.SecondsPerDay);//用两个时间戳相减（秒）除以一天的秒数就是天数，
         return dd;
     }
     /// <summary>
@@ -167,7 +166,7 @@ public static class DateTimeExtention
         var time = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
         time = time.AddHours(7);
         long ticks = time.Ticks;
-        long ts = (datetime.Ticks - ticks) / 10000;   //除10000调整为13位             
+        long ts = (datetime.Ticks - ticks) / TimeSpan.TicksPerMillisecond;   //除10000调整为13位             
         return ts;
     }
     public static DateTime ToDate(this DateTime datetime)

@@ -1,12 +1,10 @@
 using Spire.Doc;
-using Spire.Doc.Documents;
 using Spire.Pdf;
 using Spire.Pdf.Graphics;
 using Spire.Presentation;
 using Spire.Xls;
 using System;
 using System.Drawing;
-using System.Drawing.Printing;
 using System.IO;
 using System.Text.RegularExpressions;
 public static class DocumentConverter
@@ -83,10 +81,6 @@ public static class DocumentConverter
     {
         try
         {
-            
-            // The Word document object here is never loaded or saved; only the workbook below does
-            // the conversion.
-            using Spire.Doc.Document doc = new Spire.Doc.Document();
             if (strFileLocationOut.IsNullOrEmpty())
             {
                 Match m = Regex.Match(strFileLocation, @"\.[^.\\/]*$");
@@ -110,7 +104,6 @@ public static class DocumentConverter
     {
         try
         {
-            using Spire.Doc.Document doc = new Spire.Doc.Document();
             if (strFileLocationOut.IsNullOrEmpty())
             {
                 Match m = Regex.Match(strFileLocation, @"\.[^.\\/]*$");

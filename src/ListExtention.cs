@@ -87,8 +87,8 @@ public static class ListExtention
     {
         var result = new List<T>();
         // Pages are 1-based: page 3 with size 10 starts at index 20.
-        int from = (int)((page - 1) * pagesize);
-        int length = (int)source.Count;
+        int from = (page - 1) * pagesize;
+        int length = source.Count;
         // A page that starts past the end of the list is empty.
         if (page > 1 && from >= length)
             return result;

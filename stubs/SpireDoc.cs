@@ -21,9 +21,3 @@ namespace Spire.Doc
         public void Dispose() { }
     }
 }
-
-// DocumentConverter only names this namespace in a using; an empty one is not emitted, so it holds a placeholder.
-namespace Spire.Doc.Documents
-{
-    internal static class Placeholder { }
-}

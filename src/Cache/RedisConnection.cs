@@ -519,8 +519,7 @@ namespace Sytevo.CommonLib.Cache
         {
             string Key = KeyStore<T>(RootKey, Id);
 
-            T result = default(T);
-            result = GetById<T>(RootKey, Id);
+            T result = GetById<T>(RootKey, Id);
             if (result.IsNullOrEmpty())
             {
                 result = acquire();

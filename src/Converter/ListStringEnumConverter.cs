@@ -31,7 +31,7 @@ namespace Sytevo.CommonLib.Converter
             catch
             {
                 // Any unparsable input yields an empty list.
-                return new List<T>(); ;
+                return new List<T>();
             }
         }
 

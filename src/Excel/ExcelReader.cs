@@ -52,7 +52,7 @@ namespace Sytevo.CommonLib.Excel
         {
             var col = new CellReference(colName);
             if (col.Col < 0) return string.Empty;
-            var cValue = row.GetCell((int)col.Col);
+            var cValue = row.GetCell(col.Col);
             if (cValue is null) return string.Empty;
             
             // A merged cell takes its value from the top-left cell of its region; if no region is
@@ -111,7 +111,7 @@ namespace Sytevo.CommonLib.Excel
             var row = sheet.GetRow(col.Row);
             if (row is null) return string.Empty;
             if (col.Col < 0) return string.Empty;
-            var cValue = row.GetCell((int)col.Col);
+            var cValue = row.GetCell(col.Col);
             if (cValue is null) return string.Empty;
 
             var value = cValue.GetCellValue(wb);
@@ -222,8 +222,6 @@ namespace Sytevo.CommonLib.Excel
         /// </summary>
         public static ISheet GetSheet(Stream stream, int sheetIndex = 0)
         {
-            var ret = new List<List<ICell>>();
-
             var workbook = WorkbookFactory.Create(stream);
             ISheet sheet = workbook.GetSheetAt(sheetIndex);
 

@@ -37,7 +37,6 @@ namespace Sytevo.CommonLib.Excel
 
             try
             {
-                var memory = new MemoryStream();
                 using (var fs = new FileStream(filePath, FileMode.Create, FileAccess.Write))
                 {
 
@@ -103,7 +102,6 @@ namespace Sytevo.CommonLib.Excel
             string filePath = Path.GetFullPath(Path.Combine(rootFolder, "wwwroot/tmp/" + name));
             try
             {
-                var memory = new MemoryStream();
                 using (var fs = new FileStream(filePath, FileMode.Create, FileAccess.Write))
                 {
      
@@ -151,7 +149,6 @@ namespace Sytevo.CommonLib.Excel
                 try
                 {
 
-                    var memory = new MemoryStream();
                     using (var fs = new FileStream(filePath, FileMode.Create, FileAccess.Write))
                     {
 
@@ -240,7 +237,6 @@ namespace Sytevo.CommonLib.Excel
                 try
                 {
                     
-                    var memory = new MemoryStream();
                     using (var fs = new FileStream(filePath, FileMode.Create, FileAccess.Write))
                     {
 
@@ -270,7 +266,6 @@ namespace Sytevo.CommonLib.Excel
                                 }
                                 catch (Exception ex)
                                 {
-                                    var exx = ex;
                                 }
                                 row.CreateCell(i).SetCellValue(value);
 
@@ -327,7 +322,7 @@ namespace Sytevo.CommonLib.Excel
                     font.Boldweight = (short)FontBoldWeight.Bold;
                 font.FontName = fontName;
                 if (fontColor != 0)
-                    font.Color = (short)fontColor;
+                    font.Color = fontColor;
                 cell.CellStyle = workbook.CreateCellStyle();
                 cell.CellStyle.SetFont(font);
                 // Borders set on the top cell only, so merged spans show the border only where
@@ -335,7 +330,7 @@ namespace Sytevo.CommonLib.Excel
                 cell.CellStyle.BorderBottom = cell.CellStyle.BorderLeft = cell.CellStyle.BorderRight = cell.CellStyle.BorderTop = border;
                 if (bgColor != 0)
                 {
-                    cell.CellStyle.FillForegroundColor = (short)bgColor;
+                    cell.CellStyle.FillForegroundColor = bgColor;
                     cell.CellStyle.FillPattern = FillPattern.SolidForeground;
                 }
                 cell.CellStyle.Alignment = HorizontalAlignment.Center;
@@ -368,7 +363,7 @@ namespace Sytevo.CommonLib.Excel
                 font.Boldweight = (short)FontBoldWeight.Bold;
             font.FontName = fontName;
             if (fontColor != 0)
-                font.Color = (short)fontColor;
+                font.Color = fontColor;
             cell.CellStyle = workbook.CreateCellStyle();
             cell.CellStyle.SetFont(font);
 
@@ -381,7 +376,7 @@ namespace Sytevo.CommonLib.Excel
 
             if (bgColor != 0)
             {
-                cell.CellStyle.FillForegroundColor = (short)bgColor;
+                cell.CellStyle.FillForegroundColor = bgColor;
                 cell.CellStyle.FillPattern = FillPattern.SolidForeground;
             }
 
@@ -414,7 +409,7 @@ namespace Sytevo.CommonLib.Excel
                 font.Boldweight = (short)FontBoldWeight.Bold;
             font.FontName = fontName;
             if (fontColor != 0)
-                font.Color = (short)fontColor;
+                font.Color = fontColor;
             cell.CellStyle = workbook.CreateCellStyle();
             cell.CellStyle.SetFont(font);
 
@@ -423,7 +418,7 @@ namespace Sytevo.CommonLib.Excel
 
             if (bgColor != 0)
             {
-                cell.CellStyle.FillForegroundColor = (short)bgColor;
+                cell.CellStyle.FillForegroundColor = bgColor;
                 cell.CellStyle.FillPattern = FillPattern.SolidForeground;
             }
 

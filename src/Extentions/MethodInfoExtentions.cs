@@ -14,7 +14,7 @@ namespace Sytevo.CommonLib.Extentions
             // A void method maps to an Action type. Otherwise the return type is appended last, so
             // int M(string) gives Func<string,int>. Neither type exists beyond 16 parameters, and
             // getType then throws.
-            var isAction = methodInfo.ReturnType.Equals((typeof(void)));
+            var isAction = methodInfo.ReturnType.Equals(typeof(void));
             var types = methodInfo.GetParameters().Select(p => p.ParameterType);
 
             if (isAction)

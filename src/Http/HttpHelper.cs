@@ -735,8 +735,6 @@ namespace Sytevo.CommonLib.Http
 
                 webRequest.CookieContainer = cookies;
                 HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
-                HttpStatusCode responseCode = webResponse.StatusCode;
-
                 StreamReader streamReader = new StreamReader(webResponse.GetResponseStream());
                 string responseData = streamReader.ReadToEnd();
                 string redirect_url = webResponse.Headers["Location"];
@@ -746,8 +744,6 @@ namespace Sytevo.CommonLib.Http
             }
             catch (Exception e)
             {
-                HttpStatusCode responseCode = HttpStatusCode.BadRequest;
-
                 // On failure the exception message is returned in the same string slot as a URL,
                 // so a caller cannot tell an error from a redirect target by type alone.
                 return e.Message;
@@ -894,7 +890,6 @@ namespace Sytevo.CommonLib.Http
 
             requestWriter.Close();
 
-            Encoding sectionEncoding = Encoding.GetEncoding("utf-8");
             StreamReader responsereader = new StreamReader(webRequest.GetResponse().GetResponseStream());
 
             string responseData = responsereader.ReadToEnd();
@@ -937,7 +932,6 @@ namespace Sytevo.CommonLib.Http
 
             requestWriter.Close();
 
-            Encoding sectionEncoding = Encoding.GetEncoding("utf-8");
             StreamReader responsereader = new StreamReader(webRequest.GetResponse().GetResponseStream());
 
             string responseData = responsereader.ReadToEnd();

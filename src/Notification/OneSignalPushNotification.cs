@@ -110,7 +110,7 @@ namespace Sytevo.CommonLib.Notification
                     android_group = android_group,
                     android_sound = android_sound,
                     ios_sound = ios_sound,
-                    data = data != null ? (object)data : new { vibrate = vibrate }
+                    data = data != null ? data : new { vibrate = vibrate }
                 };
 
 
@@ -139,7 +139,6 @@ namespace Sytevo.CommonLib.Notification
             {
 
             }
-            finally { }
 
         }
         /// <summary>

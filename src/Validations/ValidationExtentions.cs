@@ -10,8 +10,6 @@ namespace Sytevo.CommonLib.Validations
         /// </summary>
         public static void Validate(this object obj)
         {
-            var t = obj.GetType();
-
             ValidationContext context = new ValidationContext(obj);
 
             Validator.ValidateObject(obj, context, true);
