@@ -153,9 +153,9 @@ public static class DateTimeExtention
     {
         // Divides by seconds, then by the seconds in a day, truncating toward zero: 36 hours gives 1
         // and minus 36 hours gives -1.
-        long ss = (date2.Ticks - date.Ticks) / TimeSpan.TicksPerSecond;//计算时间戳
-        int dd = (int)(ss / TimeSpan.SecondsPerDay);//用两个时间戳相减（秒）除以一天的秒数就是天数，
-        return dd;
+        long seconds = (date2.Ticks - date.Ticks) / TimeSpan.TicksPerSecond;//计算时间戳
+        int days = (int)(seconds / TimeSpan.SecondsPerDay);//用两个时间戳相减（秒）除以一天的秒数就是天数，
+        return days;
     }
     /// <summary>
     /// Milliseconds since 1970-01-01 07:00. The ticks of the input are compared directly, so its

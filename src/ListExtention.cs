@@ -40,11 +40,11 @@ public static class ListExtention
         return string.Join(separator, list);
     }
     /// <summary>
-    /// Adds undefined to a generic list by converting it to the element type. Interface or abstract
+    /// Adds item to a generic list by converting it to the element type. Interface or abstract
     /// element types get a TypeMixer wrapper. Otherwise it round-trips through JSON, and on failure
     /// nothing is added.
     /// </summary>
-    public static void TryAdd(this object list, object undefined)
+    public static void TryAdd(this object list, object item)
     {
         if (list.IsList())
         {
@@ -52,7 +52,7 @@ public static class ListExtention
             var objType = lstType.GenericTypeArguments[0];
             if (objType.IsInterface || objType.IsAbstract)
             {
-                dynamic obj = TypeMixer<object>.ExtendWith(objType, undefined);
+                dynamic obj = TypeMixer<object>.ExtendWith(objType, item);
                 ((dynamic)list).Add(obj);
             }
             else
@@ -61,7 +61,7 @@ public static class ListExtention
                 {
 
 
-                    var json = undefined.ToJson(true, Formatting.Indented);
+                    var json = item.ToJson(true, Formatting.Indented);
                     dynamic obj = JsonConvert.DeserializeObject(json, objType, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
                     ((dynamic)list).Add(obj);
                 }

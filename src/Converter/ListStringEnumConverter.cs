@@ -39,9 +39,9 @@ namespace Sytevo.CommonLib.Converter
         {
             try
             {
-                var its = (IEnumerable<T>)value;
-                var its2 = its.Select(e => e.ToString());
-                writer.WriteValue(JsonConvert.SerializeObject(its2));
+                var values = (IEnumerable<T>)value;
+                var names = values.Select(e => e.ToString());
+                writer.WriteValue(JsonConvert.SerializeObject(names));
             }
             catch
             {

@@ -50,26 +50,26 @@ namespace Sytevo.CommonLib.Excel
         /// </summary>
         public static object GetCellValue(this IRow row, string colName , IWorkbook wb = null)
         {
-            var col = new CellReference(colName);
-            if (col.Col < 0) return string.Empty;
-            var cValue = row.GetCell(col.Col);
-            if (cValue is null) return string.Empty;
+            var reference = new CellReference(colName);
+            if (reference.Col < 0) return string.Empty;
+            var cell = row.GetCell(reference.Col);
+            if (cell is null) return string.Empty;
             
             // A merged cell takes its value from the top-left cell of its region; if no region is
             // found the result is empty text.
-            if (cValue.IsMergedCell)
+            if (cell.IsMergedCell)
             {
-                var mergedRange = GetFirstCellInMergedRegionContainingCell(cValue);
-                if (mergedRange != null)
+                var firstCell = GetFirstCellInMergedRegionContainingCell(cell);
+                if (firstCell != null)
                 {
-                    var value = mergedRange.GetCellValue(wb);
+                    var value = firstCell.GetCellValue(wb);
                     return value;
                 }
                 return string.Empty;
             }
             else
             {
-                var value = cValue.GetCellValue(wb);
+                var value = cell.GetCellValue(wb);
                 return value;
             }
         }
@@ -107,14 +107,14 @@ namespace Sytevo.CommonLib.Excel
         /// </summary>
         public static object GetCellValue(this ISheet sheet , string cellName, IWorkbook wb = null)
         {
-            var col = new CellReference(cellName);
-            var row = sheet.GetRow(col.Row);
+            var reference = new CellReference(cellName);
+            var row = sheet.GetRow(reference.Row);
             if (row is null) return string.Empty;
-            if (col.Col < 0) return string.Empty;
-            var cValue = row.GetCell(col.Col);
-            if (cValue is null) return string.Empty;
+            if (reference.Col < 0) return string.Empty;
+            var cell = row.GetCell(reference.Col);
+            if (cell is null) return string.Empty;
 
-            var value = cValue.GetCellValue(wb);
+            var value = cell.GetCellValue(wb);
             return value;
         }
         /// <summary>
@@ -203,17 +203,17 @@ namespace Sytevo.CommonLib.Excel
 
                 IRow row = sheet.GetRow(i);
 
-                var rows = new List<string>();
+                var values = new List<string>();
                 for (int j = 0; j < row.LastCellNum; j++)
                 {
                     ICell cell = row.GetCell(j , MissingCellPolicy.RETURN_BLANK_AS_NULL);
-                    if (cell is null) rows.Add("");
+                    if (cell is null) values.Add("");
                     else
                     {
-                        rows.Add(cell.ToNotNullString(""));
+                        values.Add(cell.ToNotNullString(""));
                     }
                 }
-                ret.Add(rows);
+                ret.Add(values);
             }
             return ret;
         }

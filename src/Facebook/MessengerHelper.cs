@@ -35,7 +35,7 @@ namespace Sytevo.CommonLib.Facebook
             if (page_token.IsNullOrEmpty()) throw new Exception("Invalid page_token");
 
             // The token travels in the query string, so the body holds only the message JSON.
-            string url = $"https://graph.facebook.com/v5.0/me/messages?access_token={page_token}";
+            string url = $"{api_url}?access_token={page_token}";
 
             TextMessageBody txt = new TextMessageBody(text);
             MessageRoot root = new MessageRoot(new Recipient(uid), txt);
@@ -50,7 +50,7 @@ namespace Sytevo.CommonLib.Facebook
         {
             if (page_token.IsNullOrEmpty()) throw new Exception("Invalid page_token");
 
-            string url2 = $"https://graph.facebook.com/v5.0/me/messages?access_token={page_token}";
+            string messagesUrl = $"{api_url}?access_token={page_token}";
 
             // type should be one of the Attachment media constants; is_reusable is passed straight
             // into the payload.
@@ -59,7 +59,7 @@ namespace Sytevo.CommonLib.Facebook
             AttachmentMessageBody body = new AttachmentMessageBody(media);
             MessageRoot root = new MessageRoot(new Recipient(uid), body);
 
-            var resp = HttpHelper.ApiPost(url2, root.ToJson(formatting: Newtonsoft.Json.Formatting.Indented));
+            var resp = HttpHelper.ApiPost(messagesUrl, root.ToJson(formatting: Newtonsoft.Json.Formatting.Indented));
 
             return resp;
         }
@@ -71,16 +71,16 @@ namespace Sytevo.CommonLib.Facebook
         public bool subscribePage(string channelId)
         {
             // channelId goes into the path unescaped, so it must be a bare page id.
-            string u1= $"https://graph.facebook.com/v5.0/{channelId}/subscribed_apps?subscribed_fields=feed,messages,messaging_postbacks,message_reactions,messaging_account_linking,messaging_handovers";
-            var resp = HttpHelper.ApiPost(u1, new { access_token = page_token }.ToJson(formatting: Newtonsoft.Json.Formatting.Indented));
+            string url= $"https://graph.facebook.com/v5.0/{channelId}/subscribed_apps?subscribed_fields=feed,messages,messaging_postbacks,message_reactions,messaging_account_linking,messaging_handovers";
+            var resp = HttpHelper.ApiPost(url, new { access_token = page_token }.ToJson(formatting: Newtonsoft.Json.Formatting.Indented));
             // A null response is reported as false rather than thrown.
             return (resp == null) ? false : resp.success;
         }
         public bool unsubscribePage(string channelId)
         {
-            string u1 = $"https://graph.facebook.com/v5.0/{channelId}/subscribed_apps?access_token={page_token}";
+            string url = $"https://graph.facebook.com/v5.0/{channelId}/subscribed_apps?access_token={page_token}";
             // The token is sent in the query string here because the DELETE call carries no body.
-            var resp = HttpHelper.ApiDelete(u1);
+            var resp = HttpHelper.ApiDelete(url);
             return (resp == null) ? false : resp.success;
         }
 
@@ -88,7 +88,7 @@ namespace Sytevo.CommonLib.Facebook
         {
             if (page_token.IsNullOrEmpty()) throw new Exception("Invalid page_token");
 
-            string url = $"https://graph.facebook.com/v5.0/me/messages?access_token={page_token}";
+            string url = $"{api_url}?access_token={page_token}";
 
             QuickReplyMessageBody txt = new QuickReplyMessageBody(text, items);
             MessageRoot root = new MessageRoot(new Recipient(uid), txt);
@@ -102,7 +102,7 @@ namespace Sytevo.CommonLib.Facebook
         {
             if (page_token.IsNullOrEmpty()) throw new Exception("Invalid page_token");
 
-            string url = $"https://graph.facebook.com/v5.0/me/messages?access_token={page_token}";
+            string url = $"{api_url}?access_token={page_token}";
 
             // A single location item with no title or payload; the content type alone is enough
             // for this item.
@@ -121,7 +121,7 @@ namespace Sytevo.CommonLib.Facebook
         {
             if (page_token.IsNullOrEmpty()) throw new Exception("Invalid page_token");
 
-            string url = $"https://graph.facebook.com/v5.0/me/messages?access_token={page_token}";
+            string url = $"{api_url}?access_token={page_token}";
 
             QuickReplyMessageBody txt = new QuickReplyMessageBody(text, new List<QuickReplyItem>()
             {
@@ -137,7 +137,7 @@ namespace Sytevo.CommonLib.Facebook
         {
             if (page_token.IsNullOrEmpty()) throw new Exception("Invalid page_token");
 
-            string url = $"https://graph.facebook.com/v5.0/me/messages?access_token={page_token}";
+            string url = $"{api_url}?access_token={page_token}";
 
             QuickReplyMessageBody txt = new QuickReplyMessageBody(text, new List<QuickReplyItem>()
             {
@@ -154,7 +154,7 @@ namespace Sytevo.CommonLib.Facebook
         {
             if (page_token.IsNullOrEmpty()) throw new Exception("Invalid page_token");
 
-            string url = $"https://graph.facebook.com/v5.0/me/messages?access_token={page_token}";
+            string url = $"{api_url}?access_token={page_token}";
 
             // Built as an anonymous object so only type, title and payload are serialized, with
             // the phone number carried as payload.
@@ -165,14 +165,14 @@ namespace Sytevo.CommonLib.Facebook
                 payload = phoneNumber,
             };
             // Shaped like a ButtonTemplatePayload but built inline, holding the one call button.
-            var l1 = new
+            var template = new
             {
                 template_type = ButtonTemplatePayload.TEMPLATE_TYPE_BUTTON,
                 text = text,
                 buttons = new List<object>() { btn }
             };
 
-            AttachmentMessageBody body = new AttachmentMessageBody(new Attachment(Attachment.TEMPLATE_TYPE, l1));
+            AttachmentMessageBody body = new AttachmentMessageBody(new Attachment(Attachment.TEMPLATE_TYPE, template));
             MessageRoot root = new MessageRoot(new Recipient(uid), body);
 
             var resp = HttpHelper.ApiPost(url, root.ToJson(formatting: Newtonsoft.Json.Formatting.Indented));
@@ -184,7 +184,7 @@ namespace Sytevo.CommonLib.Facebook
         {
             if (page_token.IsNullOrEmpty()) throw new Exception("Invalid page_token");
 
-            string url = $"https://graph.facebook.com/v5.0/me/messages?access_token={page_token}";
+            string url = $"{api_url}?access_token={page_token}";
 
             AttachmentMessageBody body = new AttachmentMessageBody(new Attachment(Attachment.TEMPLATE_TYPE, payload));
             MessageRoot root = new MessageRoot(new Recipient(uid), body);
@@ -243,8 +243,8 @@ namespace Sytevo.CommonLib.Facebook
             // The app secret and both tokens go in the query string, so this URL must not be
             // logged.
             string url = $"https://graph.facebook.com/v2.10/oauth/access_token?grant_type=fb_exchange_token&client_id={app_id}&client_secret={app_secret}&fb_exchange_token={shortLiveToken}";
-            var resp1 = HttpHelper.ApiGetWithHeader(url);
-            return (resp1 != null) ? resp1.access_token : null;
+            var resp = HttpHelper.ApiGetWithHeader(url);
+            return (resp != null) ? resp.access_token : null;
         }
     }
 }

@@ -71,8 +71,7 @@ namespace Sytevo.CommonLib.Http
                 // On failure this returns an ErrorResponse<int,string> holding 1 and the exception
                 // text in place of parsed JSON, so callers have to check the runtime type of the
                 // result.
-                object responsedata = new ErrorResponse<int, string>(1, e.ToString());
-                return responsedata;
+                return new ErrorResponse<int, string>(1, e.ToString());
             }
         }
 
@@ -582,8 +581,7 @@ namespace Sytevo.CommonLib.Http
             }
             catch (Exception e)
             {
-                object responsedata = new ErrorResponse<int, string>(1, e.ToString());
-                return responsedata;
+                return new ErrorResponse<int, string>(1, e.ToString());
             }
         }
         public static T ApiGetWithConvert<T>(string url, Dictionary<string, string> headers = null)
@@ -642,8 +640,8 @@ namespace Sytevo.CommonLib.Http
             {
                 // The error pair is returned only when T can hold an ErrorResponse<int,string> (for
                 // example object or dynamic); any other T gets its default.
-                object responsedata = new ErrorResponse<int, string>(1, e.ToString());
-                return responsedata is T pair ? pair : default(T);
+                object error = new ErrorResponse<int, string>(1, e.ToString());
+                return error is T pair ? pair : default(T);
             }
         }
 

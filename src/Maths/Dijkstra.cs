@@ -13,9 +13,9 @@ namespace Sytevo.CommonLib.Maths
         /// Vertex count; the graph passed to dijkstra must be at least V by V.
         /// </summary>
         public int V;
-        public Dijkstra(int vertekNum)
+        public Dijkstra(int vertexCount)
         {
-            V = vertekNum;
+            V = vertexCount;
         }
 
 

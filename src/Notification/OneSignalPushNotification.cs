@@ -98,7 +98,7 @@ namespace Sytevo.CommonLib.Notification
             {
                 // When data is null, the payload carries only the vibrate flag; when data is set,
                 // vibrate is not sent.
-                var body1 = new
+                var notification = new
                 {
                     app_id = app_id,
                     contents = new { en = this.body.RemoveHtmlTag() },
@@ -114,7 +114,7 @@ namespace Sytevo.CommonLib.Notification
                 };
 
 
-                var jsonBody = JObject.FromObject(body1).ToString();
+                var jsonBody = JObject.FromObject(notification).ToString();
 
                 var request = (HttpWebRequest)WebRequest.Create("https://onesignal.com/api/v1/notifications");
                 
@@ -150,7 +150,7 @@ namespace Sytevo.CommonLib.Notification
             List<string> playerids = new List<string>();
             playerids.Add(playerid);
 
-            var body1 = new
+            var notification = new
 
             {
                 app_id = app_id,
@@ -162,7 +162,7 @@ namespace Sytevo.CommonLib.Notification
                 include_player_ids = playerids,
                 android_group = android_group,
             };
-            var jsonBody = JObject.FromObject(body1).ToString();
+            var jsonBody = JObject.FromObject(notification).ToString();
 
 
             var request = (HttpWebRequest)WebRequest.Create("https://onesignal.com/api/v1/notifications");

@@ -22,7 +22,7 @@ namespace Sytevo.CommonLib.Performance
 		}
 
 		//tính cpu current process
-		Queue<double> currentCpuStack = new Queue<double>(5);
+		Queue<double> currentCpuSamples = new Queue<double>(5);
 		/// <summary>
 		/// Blocks the calling thread for Step ms on every call.
 		/// </summary>
@@ -42,16 +42,16 @@ namespace Sytevo.CommonLib.Performance
 			if (cache)
 			{
 				// The average spans the last 5 cached calls; older samples are dropped.
-				currentCpuStack.Enqueue(usagePercentage);
-				if (currentCpuStack.Count > 5) currentCpuStack.Dequeue();
-				return currentCpuStack.Average();
+				currentCpuSamples.Enqueue(usagePercentage);
+				if (currentCpuSamples.Count > 5) currentCpuSamples.Dequeue();
+				return currentCpuSamples.Average();
 			}
 			 
 			return usagePercentage;
 		}
 
 		//tính cpu all process
-		Queue<double> allCpuStack = new Queue<double>(5);
+		Queue<double> allCpuSamples = new Queue<double>(5);
 		public double GetTotalProcessUsage(bool cache=true)
 		{
 			// Only processes with SessionId above 0 are summed; one that ends or can't be read
@@ -75,9 +75,9 @@ namespace Sytevo.CommonLib.Performance
 
 				if (cache)
 				{
-					allCpuStack.Enqueue(usagePercentage);
-					if (allCpuStack.Count > 5) allCpuStack.Dequeue();
-					return allCpuStack.Average();
+					allCpuSamples.Enqueue(usagePercentage);
+					if (allCpuSamples.Count > 5) allCpuSamples.Dequeue();
+					return allCpuSamples.Average();
 				}
 
 				return usagePercentage;

@@ -46,9 +46,9 @@ namespace Sytevo.CommonLib.Zalo
             var url = string.Format(OA_INFO_LINK, access_token);
 
 
-            var r = HttpHelper.ApiGetWithHeader(url);
+            var resp = HttpHelper.ApiGetWithHeader(url);
 
-            return r;
+            return resp;
         }
 
         public object OAV2_SendTextMessage(string uid, string text)

@@ -46,9 +46,9 @@ namespace VeldeRio.Core.Utl
                     JArray responseResults = (JArray)responseObject["results"];
                     // Results are scanned in order, and a field is only set while still empty, so
                     // each field keeps the first value found; later results only fill gaps.
-                    for (int id = 0; id < responseResults.Count; id++)
+                    for (int i = 0; i < responseResults.Count; i++)
                     {
-                        JObject result = (JObject)responseResults[id];
+                        JObject result = (JObject)responseResults[i];
                         JArray addressComponents = (JArray)result["address_components"];
                         if (location.IsValid())
                         {
@@ -56,9 +56,9 @@ namespace VeldeRio.Core.Utl
                             break;
                         }
 
-                        for (int loc = 0; loc < addressComponents.Count; loc++)
+                        for (int j = 0; j < addressComponents.Count; j++)
                         {
-                            JObject component = (JObject)addressComponents[loc];
+                            JObject component = (JObject)addressComponents[j];
                             List<string> types = JsonConvert.DeserializeObject<List<string>>(component["types"].ToString());
                             // The else-if order means a component carrying several listed types
                             // fills only the first of those fields that is still empty.
