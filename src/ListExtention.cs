@@ -40,11 +40,11 @@ public static class ListExtention
         return string.Join(separator, list);
     }
     /// <summary>
-    /// Adds undefined to a generic list by converting it to the element type. Interface or abstract
+    /// Adds item to a generic list by converting it to the element type. Interface or abstract
     /// element types get a TypeMixer wrapper. Otherwise it round-trips through JSON, and on failure
     /// nothing is added.
     /// </summary>
-    public static void TryAdd(this object list, object undefined)
+    public static void TryAdd(this object list, object item)
     {
         if (list.IsList())
         {
@@ -52,7 +52,7 @@ public static class ListExtention
             var objType = lstType.GenericTypeArguments[0];
             if (objType.IsInterface || objType.IsAbstract)
             {
-                dynamic obj = TypeMixer<object>.ExtendWith(objType, undefined);
+                dynamic obj = TypeMixer<object>.ExtendWith(objType, item);
                 ((dynamic)list).Add(obj);
             }
             else
@@ -61,7 +61,7 @@ public static class ListExtention
                 {
 
 
-                    var json = undefined.ToJson(true, Formatting.Indented);
+                    var json = item.ToJson(true, Formatting.Indented);
                     dynamic obj = JsonConvert.DeserializeObject(json, objType, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
                     ((dynamic)list).Add(obj);
                 }
@@ -87,8 +87,8 @@ public static class ListExtention
     {
         var result = new List<T>();
         // Pages are 1-based: page 3 with size 10 starts at index 20.
-        int from = (int)((page - 1) * pagesize);
-        int length = (int)source.Count;
+        int from = (page - 1) * pagesize;
+        int length = source.Count;
         // A page that starts past the end of the list is empty.
         if (page > 1 && from >= length)
             return result;

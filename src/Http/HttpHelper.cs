@@ -68,10 +68,10 @@ namespace Sytevo.CommonLib.Http
             }
             catch (Exception e)
             {
-                // On failure this returns an r<int,string> holding 1 and the exception text in
-                // place of parsed JSON, so callers have to check the runtime type of the result.
-                object responsedata = new r<int, string>(1, e.ToString());
-                return responsedata;
+                // On failure this returns an ErrorResponse<int,string> holding 1 and the exception
+                // text in place of parsed JSON, so callers have to check the runtime type of the
+                // result.
+                return new ErrorResponse<int, string>(1, e.ToString());
             }
         }
 
@@ -581,8 +581,7 @@ namespace Sytevo.CommonLib.Http
             }
             catch (Exception e)
             {
-                object responsedata = new r<int, string>(1, e.ToString());
-                return responsedata;
+                return new ErrorResponse<int, string>(1, e.ToString());
             }
         }
         public static T ApiGetWithConvert<T>(string url, Dictionary<string, string> headers = null)
@@ -639,10 +638,10 @@ namespace Sytevo.CommonLib.Http
             }
             catch (Exception e)
             {
-                // The error pair is returned only when T can hold an r<int,string> (for example
-                // object or dynamic); any other T gets its default.
-                object responsedata = new r<int, string>(1, e.ToString());
-                return responsedata is T pair ? pair : default(T);
+                // The error pair is returned only when T can hold an ErrorResponse<int,string> (for
+                // example object or dynamic); any other T gets its default.
+                object error = new ErrorResponse<int, string>(1, e.ToString());
+                return error is T pair ? pair : default(T);
             }
         }
 
@@ -734,8 +733,6 @@ namespace Sytevo.CommonLib.Http
 
                 webRequest.CookieContainer = cookies;
                 HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
-                HttpStatusCode responseCode = webResponse.StatusCode;
-
                 StreamReader streamReader = new StreamReader(webResponse.GetResponseStream());
                 string responseData = streamReader.ReadToEnd();
                 string redirect_url = webResponse.Headers["Location"];
@@ -745,8 +742,6 @@ namespace Sytevo.CommonLib.Http
             }
             catch (Exception e)
             {
-                HttpStatusCode responseCode = HttpStatusCode.BadRequest;
-
                 // On failure the exception message is returned in the same string slot as a URL,
                 // so a caller cannot tell an error from a redirect target by type alone.
                 return e.Message;
@@ -893,7 +888,6 @@ namespace Sytevo.CommonLib.Http
 
             requestWriter.Close();
 
-            Encoding sectionEncoding = Encoding.GetEncoding("utf-8");
             StreamReader responsereader = new StreamReader(webRequest.GetResponse().GetResponseStream());
 
             string responseData = responsereader.ReadToEnd();
@@ -936,7 +930,6 @@ namespace Sytevo.CommonLib.Http
 
             requestWriter.Close();
 
-            Encoding sectionEncoding = Encoding.GetEncoding("utf-8");
             StreamReader responsereader = new StreamReader(webRequest.GetResponse().GetResponseStream());
 
             string responseData = responsereader.ReadToEnd();

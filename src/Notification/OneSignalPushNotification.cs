@@ -98,7 +98,7 @@ namespace Sytevo.CommonLib.Notification
             {
                 // When data is null, the payload carries only the vibrate flag; when data is set,
                 // vibrate is not sent.
-                var body1 = new
+                var notification = new
                 {
                     app_id = app_id,
                     contents = new { en = this.body.RemoveHtmlTag() },
@@ -110,11 +110,11 @@ namespace Sytevo.CommonLib.Notification
                     android_group = android_group,
                     android_sound = android_sound,
                     ios_sound = ios_sound,
-                    data = data != null ? (object)data : new { vibrate = vibrate }
+                    data = data != null ? data : new { vibrate = vibrate }
                 };
 
 
-                var jsonBody = JObject.FromObject(body1).ToString();
+                var jsonBody = JObject.FromObject(notification).ToString();
 
                 var request = (HttpWebRequest)WebRequest.Create("https://onesignal.com/api/v1/notifications");
                 
@@ -139,7 +139,6 @@ namespace Sytevo.CommonLib.Notification
             {
 
             }
-            finally { }
 
         }
         /// <summary>
@@ -151,7 +150,7 @@ namespace Sytevo.CommonLib.Notification
             List<string> playerids = new List<string>();
             playerids.Add(playerid);
 
-            var body1 = new
+            var notification = new
 
             {
                 app_id = app_id,
@@ -163,7 +162,7 @@ namespace Sytevo.CommonLib.Notification
                 include_player_ids = playerids,
                 android_group = android_group,
             };
-            var jsonBody = JObject.FromObject(body1).ToString();
+            var jsonBody = JObject.FromObject(notification).ToString();
 
 
             var request = (HttpWebRequest)WebRequest.Create("https://onesignal.com/api/v1/notifications");
